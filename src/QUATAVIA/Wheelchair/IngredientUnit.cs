@@ -1,0 +1,9 @@
+using UnityEngine;
+
+
+public enum IngredientUnit{
+	Spoon,
+	Cup,
+	Bowl,
+	Piece
+};
