@@ -170,7 +170,7 @@ public class newEnvPlayercontrol: MonoBehaviour
 					playOnce = false;
 				}
 				
-				camFollow.reverse = true;
+				MotorCamera.reverse = true;
 				
 				if (transform.position.y > -5.495418f && transform.position.y < 14.03454f
 				) {
@@ -230,12 +230,12 @@ public class newEnvPlayercontrol: MonoBehaviour
 		
 		if (isReversing && !crash && !isdead && startGame ) {
 			Instantiate (smoke, smokePosition.position, Quaternion.identity);
-			if (!camFollow.reverse && GameObject.Find ("Main Camera").GetComponent<camFollow> ().distance >= 6.5f) {
-				GameObject.Find ("Main Camera").GetComponent<camFollow> ().distance -= 1.5e-2f;
+			if (!MotorCamera.reverse && GameObject.Find ("Main Camera").GetComponent<MotorCamera> ().distance >= 6.5f) {
+				GameObject.Find ("Main Camera").GetComponent<MotorCamera> ().distance -= 1.5e-2f;
 			}
 			if (player.rigidbody.velocity.z <= -1) {
 				player.animation.Play (reverse.name, PlayMode.StopAll);
-				camFollow.reverse = true;
+				MotorCamera.reverse = true;
 			}
 		}
 
@@ -298,10 +298,10 @@ public class newEnvPlayercontrol: MonoBehaviour
 							boostBtnRect = new Rect (Screen.width * 0.012f, Screen.height * 0.55f, Screen.width * 0.14f, Screen.width * 0.14f);
 							boostbool = true;
 							if (cameraScripton) {
-								if (GameObject.Find ("Main Camera").GetComponent<camFollow> ().distance <= 9.5f)
-									GameObject.Find ("Main Camera").GetComponent<camFollow> ().distance += 1.5e-2f;
-								if (GameObject.Find ("Main Camera").GetComponent<camFollow> ().distance > 9.5f) {
-									camFollow.afterboost = true;
+								if (GameObject.Find ("Main Camera").GetComponent<MotorCamera> ().distance <= 9.5f)
+									GameObject.Find ("Main Camera").GetComponent<MotorCamera> ().distance += 1.5e-2f;
+								if (GameObject.Find ("Main Camera").GetComponent<MotorCamera> ().distance > 9.5f) {
+									MotorCamera.afterboost = true;
 									cameraScripton = false;
 								}
 							}
@@ -312,10 +312,10 @@ public class newEnvPlayercontrol: MonoBehaviour
 							shiftParticle.SetActive (false);
 							shiftParticle2.SetActive (false);
 							cameraScripton = true;
-							camFollow.afterboost = true;
+							MotorCamera.afterboost = true;
 						}
 					} else {
-						if (camFollow.reverse && reverseforce) {
+						if (MotorCamera.reverse && reverseforce) {
 							player.rigidbody.velocity = Vector3.zero;
 							reverseforce = false;
 						}
@@ -325,7 +325,7 @@ public class newEnvPlayercontrol: MonoBehaviour
 						boostbool = false;
 						oneWheel = false;
 						cameraScripton = true;
-						camFollow.afterboost = true;
+						MotorCamera.afterboost = true;
 						shiftParticle.SetActive (false);
 						shiftParticle2.SetActive (false);
 						rightPunchRect = new Rect (Screen.width * 0.78f, Screen.height * 0.76f, Screen.width * 0.12f, Screen.width * 0.12f);
@@ -338,11 +338,11 @@ public class newEnvPlayercontrol: MonoBehaviour
 					}
 					if (boostRect.Contains (touch.position) && touch.phase == TouchPhase.Ended && touch.phase == TouchPhase.Canceled) {
 						cameraScripton = true;
-						camFollow.afterboost = true;
+						MotorCamera.afterboost = true;
 					}
 					if (BrakeRect.Contains (touch.position) && touch.phase == TouchPhase.Ended && touch.phase == TouchPhase.Canceled) {
-						if (GameObject.Find ("Main Camera").GetComponent<camFollow> ().distance <= 8f)
-							GameObject.Find ("Main Camera").GetComponent<camFollow> ().distance += 1.5e-2f;
+						if (GameObject.Find ("Main Camera").GetComponent<MotorCamera> ().distance <= 8f)
+							GameObject.Find ("Main Camera").GetComponent<MotorCamera> ().distance += 1.5e-2f;
 					}
 				}
 			}
@@ -358,16 +358,16 @@ public class newEnvPlayercontrol: MonoBehaviour
 	}
 	void camScript()
 	{
-		GameObject.Find ("Main Camera").GetComponent<camFollow> ().enabled =true;
-		camFollow.afterboost = true;
-		GameObject.Find ("Main Camera").GetComponent<camFollow> ().distance =player.position.z - GameObject.Find ("Main Camera").transform.position.z;
+		GameObject.Find ("Main Camera").GetComponent<MotorCamera> ().enabled =true;
+		MotorCamera.afterboost = true;
+		GameObject.Find ("Main Camera").GetComponent<MotorCamera> ().distance =player.position.z - GameObject.Find ("Main Camera").transform.position.z;
 	}
 	void Update ()
 	{
 		if (!isAttacking && startGame && !crash && !isdead&& !lapCompletebool && !unstability && !oneWheel && !isReversing && !isStunting) {
 			player.animation.Play (race.name, PlayMode.StopAll);
 			raceSound.SetActive(true);
-			camFollow.reverse = false;
+			MotorCamera.reverse = false;
 		}
 		wheelFL.Rotate (0, 0, frontWheel1.rpm * 10 * Time.deltaTime);
 		wheelRL.Rotate (0, 0, rearWheel1.rpm * 10 * Time.deltaTime);
@@ -378,7 +378,7 @@ public class newEnvPlayercontrol: MonoBehaviour
 				if (boostRect.Contains (touch.position )) {
 					if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
 						cameraScripton = true;
-						camFollow.afterboost = true;
+						MotorCamera.afterboost = true;
 					}
 				}
 			}
@@ -567,7 +567,7 @@ public class newEnvPlayercontrol: MonoBehaviour
 					audio.PlayOneShot (brakeSound);
 					playOnce = false;
 				}
-				camFollow.reverse = true;
+				MotorCamera.reverse = true;
 				if (transform.position.y > -5.495418f && transform.position.y < 14.03454f){
 					if (transform.localScale.x <= -1.5f) {
 						Vector3 temp1 = transform.localScale;

@@ -44,7 +44,7 @@ public class translate : MonoBehaviour {
 			if(tallguyControls.startGame==true&&tallguyControls.isdead==false&&childplayer.GetComponent<tallguyControls>().crash==false&&
 			tallguyControls.lapCompletebool==false&& tallguyControls.isReversing==true){
 
-				if(camFollow.reverse==true)
+				if(MotorCamera.reverse==true)
 				{
 					if(childplayer.rigidbody.velocity.magnitude*1.5f <20f)
 					{

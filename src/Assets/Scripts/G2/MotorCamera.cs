@@ -32,7 +32,7 @@ public class MotorCamera : MonoBehaviour {
 	}
 	void Update(){
 	
-		lapclear = player.GetComponent<endlessmodeControl>().lapcompleted;
+		lapclear = player.GetComponent<endlessmodeControl>() != null && player.GetComponent<endlessmodeControl>().lapcompleted;
 		
 	}
 	void LateUpdate (){

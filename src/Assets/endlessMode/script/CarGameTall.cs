@@ -47,7 +47,7 @@ public class endlessTallguyControl : MonoBehaviour
 	public Transform bikeBody,backTraget,camTarget,camTarget2;
 	public GameObject ragdoll; 
 	public GameObject rg_doll_rigid;  
-	public camFollow maincam;
+	public MotorCamera maincam;
 	public Transform Biker;
 	public bool isBoost,boostbool;
 	bool oneTime;
@@ -875,7 +875,7 @@ void gun2On()
 					}
 				if (col.gameObject.name.Contains ("lapComplete")) {
 					lapcompleted = true;
-										camFollow.reverse = true;
+										MotorCamera.reverse = true;
 										boostbool = false;
 					TrafficManager.gameStatus = false;
 					if(playOnce)

@@ -885,6 +885,7 @@ public class endlessmodeGraphics : MonoBehaviour
                         if (mission == 1 && levels != 1)
                         {
                             PlayerPrefs.SetInt("Mission", 2);
+                            PlayerPrefs.SetString("LevelaClear", "True");
                             PlayerPrefs.Save();
                             GUI.DrawTexture(new Rect((Screen.width * 0.35f), (Screen.height * 0.1f), (Screen.width) * 0.3f, (Screen.width * 0.3f) * 74f / 565f), missionText);
                             GUI.DrawTexture(new Rect((Screen.width * 0.15f), (Screen.height * 0.2f), (Screen.width) * 0.5f, (Screen.width * 0.5f) * 522f / 593f), text2);
@@ -892,6 +893,7 @@ public class endlessmodeGraphics : MonoBehaviour
                         if (mission == 2 && levels != 1)
                         {
                             PlayerPrefs.SetInt("Mission", 3);
+                            PlayerPrefs.SetString("LevelbClear", "True");
                             PlayerPrefs.Save();
                             GUI.DrawTexture(new Rect((Screen.width * 0.35f), (Screen.height * 0.1f), (Screen.width) * 0.3f, (Screen.width * 0.3f) * 74f / 565f), missionText);
                             GUI.DrawTexture(new Rect((Screen.width * 0.15f), (Screen.height * 0.2f), (Screen.width) * 0.5f, (Screen.width * 0.5f) * 522f / 593f), text3);
@@ -899,6 +901,7 @@ public class endlessmodeGraphics : MonoBehaviour
                         if (mission == 3 && levels != 1)
                         {
                             PlayerPrefs.SetInt("Mission", 4);
+                            PlayerPrefs.SetString("LevelcClear", "True");
                             PlayerPrefs.Save();
                             GUI.DrawTexture(new Rect((Screen.width * 0.35f), (Screen.height * 0.1f), (Screen.width) * 0.3f, (Screen.width * 0.3f) * 74f / 565f), missionText);
                             GUI.DrawTexture(new Rect((Screen.width * 0.15f), (Screen.height * 0.125f), (Screen.width) * 0.5f, (Screen.width * 0.5f) * 522f / 593f), text4);
@@ -906,6 +909,7 @@ public class endlessmodeGraphics : MonoBehaviour
                         if (mission == 4 && levels != 1)
                         {
                             PlayerPrefs.SetInt("Mission", 5);
+                            PlayerPrefs.SetString("LeveldClear", "True");
                             PlayerPrefs.Save();
                             GUI.DrawTexture(new Rect((Screen.width * 0.35f), (Screen.height * 0.1f), (Screen.width) * 0.3f, (Screen.width * 0.3f) * 74f / 565f), missionText);
                             GUI.DrawTexture(new Rect((Screen.width * 0.15f), (Screen.height * 0.185f), (Screen.width) * 0.4f, (Screen.width * 0.4f) * 522f / 593f), text5);
@@ -913,6 +917,7 @@ public class endlessmodeGraphics : MonoBehaviour
                         if (mission == 5 && levels != 1)
                         {
                             PlayerPrefs.SetInt("Mission", 6);
+                            PlayerPrefs.SetString("LeveleClear", "True");
                             PlayerPrefs.Save();
                             GUI.DrawTexture(new Rect((Screen.width * 0.35f), (Screen.height * 0.1f), (Screen.width) * 0.3f, (Screen.width * 0.3f) * 74f / 565f), missionText);
                             GUI.DrawTexture(new Rect((Screen.width * 0.15f), (Screen.height * 0.2f), (Screen.width) * 0.4f, (Screen.width * 0.4f) * 522f / 593f), text6);
@@ -920,6 +925,7 @@ public class endlessmodeGraphics : MonoBehaviour
                         if (mission == 6 && levels != 1)
                         {
                             PlayerPrefs.SetInt("Mission", 7);
+                            PlayerPrefs.SetString("endlessunlock", "True");
                             PlayerPrefs.Save();
                             PlayerPrefs.SetInt("levels", 0);
                             if (bikeSelection.bikeCount == 1 || bikeSelection.bikeCount == 3 || bikeSelection.bikeCount == 5 || bikeSelection.bikeCount == 6 || bikeSelection.bikeCount == 7 || bikeSelection.bikeCount == 8)

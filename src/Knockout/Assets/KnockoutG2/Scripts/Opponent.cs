@@ -3,7 +3,7 @@ using UnityEngine;
 public class Opponentendless : MonoBehaviour {
 	
 	
-	private bool playerCrashed = false;
+	public bool playerCrashed = false;
 	private bool start = false;
 
 public Transform player;

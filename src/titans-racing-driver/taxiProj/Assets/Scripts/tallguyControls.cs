@@ -251,7 +251,7 @@ public class tallguyControls : MonoBehaviour
 					playOnce = false;
 				}
 
-				camFollow.reverse = true;
+				MotorCamera.reverse = true;
 
 				//Make the revrese change once lap is completed
 				if(this.transform.position.y > -5.495418f && transform.position.y < 14.03454f)
@@ -348,15 +348,15 @@ public class tallguyControls : MonoBehaviour
 		{
 			Instantiate(smoke,smokePosition.position,Quaternion.identity);
 
-			if(!camFollow.reverse && GameObject.Find("Main Camera").GetComponent<camFollow>().distance >= 6.5f)
+			if(!MotorCamera.reverse && GameObject.Find("Main Camera").GetComponent<MotorCamera>().distance >= 6.5f)
 			{
-				GameObject.Find("Main Camera").GetComponent<camFollow>().distance -= 0.015f;
+				GameObject.Find("Main Camera").GetComponent<MotorCamera>().distance -= 0.015f;
 			}
 
 			if(player.rigidbody.velocity.z <= -1 )
 			{
 				player.animation.Play(reverse.name,PlayMode.StopAll);
-				camFollow.reverse = true;
+				MotorCamera.reverse = true;
 			}
 		}
 
@@ -461,14 +461,14 @@ public class tallguyControls : MonoBehaviour
 						{
 							if(boostbool && cameraScripton)
 							{
-								if(GameObject.Find("Main Camera").GetComponent<camFollow>().distance <= 9.5f)
+								if(GameObject.Find("Main Camera").GetComponent<MotorCamera>().distance <= 9.5f)
 								{
-									GameObject.Find("Main Camera").GetComponent<camFollow>().distance += 0.015f;
+									GameObject.Find("Main Camera").GetComponent<MotorCamera>().distance += 0.015f;
 								}
 
-								if(GameObject.Find("Main Camera").GetComponent<camFollow>().distance > 9.5f)
+								if(GameObject.Find("Main Camera").GetComponent<MotorCamera>().distance > 9.5f)
 								{
-									camFollow.afterboost = true;
+									MotorCamera.afterboost = true;
 									cameraScripton = false;
 								}
 							}
@@ -480,13 +480,13 @@ public class tallguyControls : MonoBehaviour
 							shiftParticle.SetActive(false);
 							shiftParticle2.SetActive(false);
 							cameraScripton = true;
-							camFollow.afterboost = true;
+							MotorCamera.afterboost = true;
 						}
 					}
 					//If the touch is ended or cancelled the bikes variables are set
 					else
 					{
-						if(camFollow.reverse && reverseforce)
+						if(MotorCamera.reverse && reverseforce)
 						{
 							player.rigidbody.velocity = Vector3.zero;
 							reverseforce = false;
@@ -498,7 +498,7 @@ public class tallguyControls : MonoBehaviour
 						oneWheel = false;
 						isReversing = false;
 						cameraScripton = true;
-						camFollow.afterboost = true;
+						MotorCamera.afterboost = true;
 						shiftParticle.SetActive(false);
 						shiftParticle2.SetActive(false);
 						rightPunchRect = new Rect (Screen.width*0.78f,Screen.height*0.76f,Screen.width*0.12f,Screen.width*0.12f);
@@ -515,7 +515,7 @@ public class tallguyControls : MonoBehaviour
 						if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
 						{
 							cameraScripton = true;
-							camFollow.afterboost = true;
+							MotorCamera.afterboost = true;
 						}
 					
 					}
@@ -524,9 +524,9 @@ public class tallguyControls : MonoBehaviour
 					{
 						if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
 						{
-							if(GameObject.Find("Main Camera").GetComponent<camFollow>().distance <= 8f)
+							if(GameObject.Find("Main Camera").GetComponent<MotorCamera>().distance <= 8f)
 							{
-								GameObject.Find("Main Camera").GetComponent<camFollow>().distance += 0.015f;
+								GameObject.Find("Main Camera").GetComponent<MotorCamera>().distance += 0.015f;
 							}
 						}
 					}
@@ -557,9 +557,9 @@ public class tallguyControls : MonoBehaviour
 	/// </summary>
 	void camScript()
 	{
-		GameObject.Find("Main Camera").GetComponent<camFollow>().enabled = true;
-		camFollow.afterboost = true;
-		GameObject.Find("Main Camera").GetComponent<camFollow>().distance = player.position.z - GameObject.Find("Main Camera").transform.position.z;
+		GameObject.Find("Main Camera").GetComponent<MotorCamera>().enabled = true;
+		MotorCamera.afterboost = true;
+		GameObject.Find("Main Camera").GetComponent<MotorCamera>().distance = player.position.z - GameObject.Find("Main Camera").transform.position.z;
 
 	}
 
@@ -583,7 +583,7 @@ public class tallguyControls : MonoBehaviour
 		{
 			player.animation.Play(race.name,PlayMode.StopAll);
 			raceSound.SetActive(true);
-			camFollow.reverse = false;
+			MotorCamera.reverse = false;
 		}
 
 		if(startGame && !isdead && !crash && !lapCompletebool)
@@ -598,7 +598,7 @@ public class tallguyControls : MonoBehaviour
 					if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
 					{
 						cameraScripton = true;
-						camFollow.afterboost = true;
+						MotorCamera.afterboost = true;
 					}
 					
 				}
@@ -973,7 +973,7 @@ public class tallguyControls : MonoBehaviour
 					playOnce = false;
 				}
 				
-				camFollow.reverse = true;
+				MotorCamera.reverse = true;
 				
 				if(this.transform.position.y > -5.495418f && transform.position.y < 14.03454f)
 				{

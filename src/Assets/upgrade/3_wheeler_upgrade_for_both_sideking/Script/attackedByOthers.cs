@@ -1,0 +1,53 @@
+using UnityEngine;
+
+// On an opponent: the player's kicks and punches that land on it; the third crashes it.
+public class attackedByOthers : MonoBehaviour {
+
+	public bool isCrashed;
+	int count;
+	bool sentBack;
+	Transform player;
+
+	void Start () 
+	{
+		player = GameObject.FindGameObjectWithTag("Player").transform;
+	}
+
+	// The player's attack colliders (tag attack) are on only while the player attacks.
+	void OnCollisionEnter (Collision col)
+	{
+		if(!isCrashed && col.gameObject.tag.Equals("attack") && col.transform.root.tag.Equals("Player") && Landed() >= 3)
+		{
+			isCrashed = true;
+			Crash();
+		}
+	}
+
+	int Landed ()
+	{
+		return ++count;
+	}
+
+	void Crash ()
+	{
+		Opponentendless rider = transform.GetChild(0).GetComponent<Opponentendless>();
+		rider.crashed = true;
+		rider.animation.Play("death", PlayMode.StopAll);
+	}
+
+	// opponentMovement sends a crashed opponent back; it rides again once brought back to the player.
+	void Update () 
+	{
+		if(!isCrashed)
+			return;
+		if(transform.position.z < player.position.z - 50)
+			sentBack = true;
+		else if(sentBack)
+		{
+			sentBack = false;
+			isCrashed = false;
+			count = 0;
+			transform.GetChild(0).GetComponent<Opponentendless>().crashed = false;
+		}
+	}
+}

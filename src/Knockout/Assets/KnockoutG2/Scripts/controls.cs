@@ -1,0 +1,5 @@
+using UnityEngine;
+
+// The fat-guy opponent rider: the same rider as Opponentendless.
+public class controls : Opponentendless {
+}

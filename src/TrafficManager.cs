@@ -1,0 +1,5 @@
+using UnityEngine;
+
+// Spawns the traffic cars ahead of the player, as playerHealthPick spawns pickups.
+public class TrafficManager : playerHealthPick {
+}
