@@ -1,5 +1,6 @@
 // The scenes the game loads, built as Unity's scene files would hold them: objects, tags, hierarchy,
 // the scripts of src/ and the references between them. The tests use the same builders.
+using System.Reflection;
 using UnityEngine;
 
 public static class Scenes
@@ -9,6 +10,8 @@ public static class Scenes
 		Engine.Scene ("splash", Splash);
 		Engine.Scene ("mainMenu3", MainMenu);
 		Engine.Scene ("bikeSelectLevel 2", BikeSelect);
+		Engine.Scene ("endlessMode", HarleyRide);
+		Engine.Scene ("knockout", HarleyRide);
 	}
 
 	// The k-th button (from 1) drawn in the last frame with this style, or showing this texture or text.
@@ -105,5 +108,151 @@ public static class Scenes
 		bikeSelection selection = graphics.AddComponent<bikeSelection> ();
 		selection.harleyBike = harley.transform;
 		selection.heavyBike = heavy.transform;
+	}
+
+	// The parts a scene gives a script that the game only shows, parents or moves around: each empty
+	// Transform, GameObject, TextMesh or Camera field gets a plain child object named after the field.
+	static void Wire (Component c)
+	{
+		foreach (FieldInfo f in c.GetType ().GetFields (BindingFlags.Public | BindingFlags.Instance)) {
+			if (f.GetValue (c) != null) continue;
+			GameObject g = null;
+			if (f.FieldType == typeof(Transform) || f.FieldType == typeof(GameObject) || f.FieldType == typeof(TextMesh) || f.FieldType == typeof(Camera))
+				g = Make (f.Name, c.gameObject);
+			if (g == null) continue;
+			if (f.FieldType == typeof(Transform)) f.SetValue (c, g.transform);
+			else if (f.FieldType == typeof(GameObject)) f.SetValue (c, g);
+			else if (f.FieldType == typeof(TextMesh)) f.SetValue (c, g.AddComponent<TextMesh> ());
+			else f.SetValue (c, g.AddComponent<Camera> ());
+		}
+	}
+
+	static GameObject Box (string name, GameObject parent, Vector3 position, Vector3 size, string tag = null)
+	{
+		GameObject g = Make (name, parent, tag);
+		g.transform.position = position;
+		g.AddComponent<BoxCollider> ().size = size;
+		return g;
+	}
+
+	// An opponent rider: a root moved beside the player, its rider (child 0) with the animations.
+	static Transform Opponent (string name, string rider, float x, float z, Transform player, bool fatGuy)
+	{
+		GameObject root = Make (name, null, "Opponent");
+		root.transform.position = new Vector3 (x, 0, z);
+		root.AddComponent<Rigidbody> ();
+		GameObject model = Box (rider, root, new Vector3 (x, 0, z), new Vector3 (1, 2, 2.5f), "OpponentBody");
+		model.AddComponent<Animation> ();
+		model.AddComponent<AudioSource> ();
+		Opponentendless control = fatGuy ? model.AddComponent<controls> () : model.AddComponent<Opponentendless> ();
+		control.player = player;
+		control.opponent = model.transform;
+		control.leftFoot = Box ("leftFoot", model, new Vector3 (x - 0.6f, 1, z), new Vector3 (0.3f, 0.3f, 0.3f), "attack");
+		control.rightFoot = Box ("rightFoot", model, new Vector3 (x + 0.6f, 1, z), new Vector3 (0.3f, 0.3f, 0.3f), "attack");
+		Wire (control);
+		if (fatGuy) {
+			root.AddComponent<attackedByOthers> ();
+			root.AddComponent<fatguyTranslate> ().childplayer = model.transform;
+		} else {
+			root.AddComponent<endlessAttack> ();
+			endlessTranslate move = root.AddComponent<endlessTranslate> ();
+			move.childplayer = model.transform;
+			move.player = player;
+			root.transform.Rotate (0, 90, 0);
+		}
+		return root.transform;
+	}
+
+	// endlessMode and knockout: the Harley rider's ride.
+	static void HarleyRide ()
+	{
+		GameObject cameraObject = Make ("Main Camera", null, "MainCamera");
+		cameraObject.AddComponent<Camera> ();
+		GameObject rig = Make ("Player root");
+		GameObject player = Box ("Fatguy-on-harley_animated-FBX 1", rig, new Vector3 (2.9f, 0, 0), new Vector3 (1, 2, 2.5f), "Player");
+		player.AddComponent<Rigidbody> ();
+		player.AddComponent<Animation> ();
+		player.AddComponent<AudioSource> ();
+		Make ("bike_body", player).AddComponent<Renderer> ();
+		Make ("biker_fat-01", player).AddComponent<Renderer> ();
+		rig.AddComponent<playerTranslate> ().childplayer = player.transform;
+		endlessmodeControl control = player.AddComponent<endlessmodeControl> ();
+		control.player = player.transform;
+		control.raycastkick = Box ("raycastkick", player, new Vector3 (2.9f, 1, 0), new Vector3 (9, 1, 1), "attack").transform;
+		control.raycastpunch = Box ("raycastpunch", player, new Vector3 (2.9f, 1, 0), new Vector3 (9, 1, 1), "attack").transform;
+		control.raycastkick.collider.enabled = control.raycastpunch.collider.enabled = false;
+		control.leftTarget = Make ("leftTarget").transform;
+		control.leftTarget.position = new Vector3 (-1.648953f, 0, 0);
+		control.rightTarget = Make ("rightTarget").transform;
+		control.rightTarget.position = new Vector3 (7.462253f, 0, 0);
+		control.cam = cameraObject.camera;
+		MotorCamera follow = cameraObject.AddComponent<MotorCamera> ();
+		follow.player = follow.target = player.transform;
+		control.maincam = follow;
+		control.raceSound = Make ("raceSound", player);
+		Music (control.raceSound, "raceSnd");
+		control.raceSound.SetActive (false);
+		control.lapComplete = Box ("lapComplete", null, new Vector3 (2.9f, 0, 2000), new Vector3 (20, 5, 1)).transform;
+		control.lapComplete.collider.isTrigger = true;
+		control.scorePop = Engine.Prefab (Make ("scorePop")).AddComponent<TextMesh> ();
+		Wire (control);
+		player.AddComponent<turn> ().player = player.transform;
+		scoreOnAttack kickScore = control.raycastkick.gameObject.AddComponent<scoreOnAttack> ();
+		scoreOnAttack punchScore = control.raycastpunch.gameObject.AddComponent<scoreOnAttack> ();
+		kickScore.player = punchScore.player = player.transform;
+		kickScore.scorePop = punchScore.scorePop = control.scorePop;
+
+		trackEndless track = player.AddComponent<trackEndless> ();
+		track.player = player.transform;
+		track.scorePop = control.scorePop;
+		GameObject finish = Engine.Prefab (Box ("TimeFinishTimeMode", null, Vector3.zero, new Vector3 (20, 5, 1)));
+		finish.AddComponent<Renderer> ();
+		track.TimeFinishLine = finish;
+		for (int i = 0; i < track.Track.Length; i++) track.Track [i] = Engine.Prefab (Make ("track" + i));
+
+		GameObject graphics = Make ("graphics");
+		graphics.AddComponent<AudioSource> ();
+		graphics.AddComponent<endlessmodeGraphics> ().bip = Make ("bip", graphics);
+		statsDisplay stats = graphics.AddComponent<statsDisplay> ();
+		stats.player = player.transform;
+		stats.texArray = new Texture2D[] { new Texture2D { name = "tex0" }, new Texture2D { name = "tex1" }, new Texture2D { name = "tex2" } };
+		graphics.AddComponent<GUITexture> ();
+		playerHealthBar health = graphics.AddComponent<playerHealthBar> ();
+		health.target = player.transform;
+		for (int i = 0; i < health.healthbar.Length; i++) health.healthbar [i] = new Texture2D { name = "health" + i };
+		graphics.AddComponent<handleArrow> ();
+
+		Transform[] left = { Opponent ("opponentFatguy", "opponent", -1.648953f, -150, player.transform, true), Opponent ("opponentTallguys", "opponentTallguys", -1.648953f, 0, player.transform, false), Opponent ("opponentFatguy", "opponent", -1.648953f, 150, player.transform, true) };
+		Transform[] right = { Opponent ("opponentTallguys", "opponentTallguys", 7.462253f, -150, player.transform, false), Opponent ("opponentFatguy", "opponent", 7.462253f, 0, player.transform, true), Opponent ("opponentTallguys", "opponentTallguys", 7.462253f, 150, player.transform, false) };
+		GameObject opponents = Make ("opponents");
+		opponentMovement movement = opponents.AddComponent<opponentMovement> ();
+		movement.player = player.transform;
+		movement.leftBike = left;
+		movement.rightBike = right;
+		movement.leftTarget = control.leftTarget;
+		movement.rightTarget = control.rightTarget;
+		movement.playerTarget = Box ("playerTarget", null, new Vector3 (2.9f, 0, 152.25f), new Vector3 (20, 5, 1)).transform;
+		movement.playerTarget.collider.isTrigger = true;
+		movement.playerTarget.gameObject.AddComponent<targetMove> ().player = player.transform;
+		movement.leftNitro = control.leftNitro;
+		movement.rightNitro = control.rightNitro;
+		opponents.AddComponent<Rigidbody> ();
+
+		GameObject pickup = Engine.Prefab (Box ("healthPickup", null, Vector3.zero, new Vector3 (1, 1, 1)));
+		pickup.collider.isTrigger = true;
+		pickup.AddComponent<pickupcollision> ();
+		GameObject booster = Engine.Prefab (Box ("booster", null, Vector3.zero, new Vector3 (1, 1, 1)));
+		booster.collider.isTrigger = true;
+		booster.AddComponent<boostercollision> ();
+		playerHealthPick pickups = Make ("pickups").AddComponent<playerHealthPick> ();
+		pickups.Player = player.transform;
+		pickups.xAxisLanes = new float[] { 0.9f, 2.9f, 4.9f };
+		pickups.Pickup = new GameObject[] { pickup, booster };
+		GameObject car = Engine.Prefab (Box ("whictecar", null, Vector3.zero, new Vector3 (1.5f, 1.5f, 3), "hurdle"));
+		car.AddComponent<hideit> ();
+		TrafficManager traffic = Make ("traffic").AddComponent<TrafficManager> ();
+		traffic.Player = player.transform;
+		traffic.xAxisLanes = new float[] { 0.9f, 2.9f, 4.9f };
+		traffic.Pickup = new GameObject[] { car };
 	}
 }

@@ -215,10 +215,17 @@ namespace UnityEngine
 			Vector3 rv = (rs == null ? Vector3.zero : rs.velocity) - (ro == null ? Vector3.zero : ro.velocity);
 			return new Collision { collider = other, contacts = new ContactPoint[] { cp }, relativeVelocity = rv };
 		}
+		// To the collider's object, and to its rigidbody's object where that is another, as Unity does.
 		static void Message (Collider self, string method, object arg)
 		{
 			if (self.destroyed || !self.gameObject.activeInHierarchy) return;
-			foreach (Component c in self.gameObject.All ())
+			Rigidbody body = self.attachedRigidbody;
+			Deliver (self.gameObject, method, arg);
+			if (body != null && body.gameObject != self.gameObject) Deliver (body.gameObject, method, arg);
+		}
+		static void Deliver (GameObject target, string method, object arg)
+		{
+			foreach (Component c in target.All ())
 				if (c is MonoBehaviour && ((MonoBehaviour)c).enabled && !c.destroyed)
 					Engine.Call ((MonoBehaviour)c, method, new object[] { arg }, false);
 		}

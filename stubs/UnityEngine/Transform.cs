@@ -50,6 +50,7 @@ namespace UnityEngine
 			return t;
 		}
 		public Transform FindChild (string name) { return Find (name); }
+		public bool IsChildOf (Transform other) { return this == other || (parentValue != null && parentValue.IsChildOf (other)); }
 
 		public Quaternion rotation {
 			get { return parentValue == null ? localRotation : parentValue.rotation * localRotation; }

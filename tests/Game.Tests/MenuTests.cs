@@ -138,3 +138,41 @@ public class MenuTests
 		Assert.False (Play.Shows ("missionText"));
 	}
 }
+
+public class GameModeTests
+{
+	[Fact]
+	public void TimeModeLoadsTheHarleyRideWithTheChosenSkins ()
+	{
+		Play.Start ("bikeSelectLevel 2");
+		Play.Press ("bikerNextBtn");
+		Play.Press ("play");
+		Play.Press ("timeMode");
+		Engine.Frames (10);
+		Assert.Equal ("endlessMode", Application.loadedLevelName);
+		Assert.Equal ("1", Play.Pref ("levels"));
+		Assert.Equal ("biker_t05", Play.Pref ("bikerMesh"));
+		Assert.Equal ("bike_t1", Play.Pref ("bikeMesh"));
+		Assert.Equal ("biker_t05", Play.Texture ("Player root/Fatguy-on-harley_animated-FBX 1/biker_fat-01"));
+		Play.NoExceptions ();
+	}
+
+	[Fact]
+	public void UnlockedEndlessLoadsWithLevelsZeroAndKnockoutListsTheClearedMissions ()
+	{
+		Play.Start ("bikeSelectLevel 2");
+		PlayerPrefs.SetString ("endlessunlock", "True");
+		PlayerPrefs.SetString ("knockoutunlock", "True");
+		PlayerPrefs.SetString ("LevelaClear", "True");
+		Play.Press ("play");
+		Play.Press ("knockout");
+		Assert.True (Play.Shows ("skin[1]"));
+		Assert.True (Play.Shows ("skin[4]"));
+		Assert.False (Play.Shows ("skin[3]"));
+		Play.Press ("back");
+		Play.Press ("endless");
+		Engine.Frames (10);
+		Assert.Equal ("endlessMode", Application.loadedLevelName);
+		Assert.Equal ("0", Play.Pref ("levels"));
+	}
+}

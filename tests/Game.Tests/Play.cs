@@ -22,6 +22,7 @@ public static class Play
 		Time.timeScale = 1;
 		AudioListener.volume = 1;
 		bikeSelection.bikeCount = 1;
+		bikeSelection.GameMode = false;
 		Engine.Load (scene);
 		Engine.Frames (3);
 		Engine.TakeLog ();

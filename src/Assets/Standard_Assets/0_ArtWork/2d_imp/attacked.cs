@@ -5,11 +5,25 @@ public class attacked : MonoBehaviour {
 
 	public static int count;
 
-	// The player's attack colliders (tag attack) are on only while the player attacks.
+	int touching;
+
+	// The player's attack colliders (tag attack) are on only while the player attacks;
+	// an attack lands once, however many of this rider's colliders it touches.
 	void OnCollisionEnter (Collision col)
 	{
-		if(col.gameObject.tag.Equals("attack") && col.transform.root.tag.Equals("Player") && Landed() == 3)
+		if(PlayerAttack(col) && touching++ == 0 && Landed() == 3)
 			Crash();
+	}
+
+	void OnCollisionExit (Collision col)
+	{
+		if(PlayerAttack(col))
+			touching--;
+	}
+
+	bool PlayerAttack (Collision col)
+	{
+		return col.gameObject.tag.Equals("attack") && col.transform.IsChildOf(GameObject.FindGameObjectWithTag("Player").transform);
 	}
 
 	protected virtual int Landed ()

@@ -4,7 +4,7 @@ using UnityEngine;
 public class attackedByOthers : MonoBehaviour {
 
 	public bool isCrashed;
-	int count;
+	int count, touching;
 	bool sentBack;
 	Transform player;
 
@@ -13,14 +13,21 @@ public class attackedByOthers : MonoBehaviour {
 		player = GameObject.FindGameObjectWithTag("Player").transform;
 	}
 
-	// The player's attack colliders (tag attack) are on only while the player attacks.
+	// The player's attack colliders (tag attack) are on only while the player attacks;
+	// an attack lands once, however many of this rider's colliders it touches.
 	void OnCollisionEnter (Collision col)
 	{
-		if(!isCrashed && col.gameObject.tag.Equals("attack") && col.transform.root.tag.Equals("Player") && Landed() >= 3)
+		if(col.gameObject.tag.Equals("attack") && col.transform.IsChildOf(player) && touching++ == 0 && !isCrashed && Landed() >= 3)
 		{
 			isCrashed = true;
 			Crash();
 		}
+	}
+
+	void OnCollisionExit (Collision col)
+	{
+		if(col.gameObject.tag.Equals("attack") && col.transform.IsChildOf(player))
+			touching--;
 	}
 
 	int Landed ()
