@@ -12,6 +12,8 @@ public static class Scenes
 		Engine.Scene ("bikeSelectLevel 2", BikeSelect);
 		Engine.Scene ("endlessMode", HarleyRide);
 		Engine.Scene ("knockout", HarleyRide);
+		Engine.Scene ("heavybikeGame", HeavyRide);
+		Engine.Scene ("heavybikeGameNew", HeavyRide);
 	}
 
 	// The k-th button (from 1) drawn in the last frame with this style, or showing this texture or text.
@@ -163,48 +165,75 @@ public static class Scenes
 		return root.transform;
 	}
 
+	static void Set (Component c, string field, object value) { c.GetType ().GetField (field).SetValue (c, value); }
+	static T Get<T> (Component c, string field) { return (T)c.GetType ().GetField (field).GetValue (c); }
+
 	// endlessMode and knockout: the Harley rider's ride.
-	static void HarleyRide ()
+	static void HarleyRide () { Ride (false); }
+	// heavybikeGame and heavybikeGameNew: the same ride on the heavy bike.
+	static void HeavyRide () { Ride (true); }
+
+	static void Ride (bool heavy)
 	{
 		GameObject cameraObject = Make ("Main Camera", null, "MainCamera");
 		cameraObject.AddComponent<Camera> ();
 		GameObject rig = Make ("Player root");
-		GameObject player = Box ("Fatguy-on-harley_animated-FBX 1", rig, new Vector3 (2.9f, 0, 0), new Vector3 (1, 2, 2.5f), "Player");
+		if (heavy) rig.transform.Rotate (0, 90, 0);
+		GameObject player = Box (heavy ? "Player" : "Fatguy-on-harley_animated-FBX 1", rig, new Vector3 (2.9f, 0, 0), new Vector3 (1, 2, 2.5f), "Player");
 		player.AddComponent<Rigidbody> ();
 		player.AddComponent<Animation> ();
 		player.AddComponent<AudioSource> ();
-		Make ("bike_body", player).AddComponent<Renderer> ();
-		Make ("biker_fat-01", player).AddComponent<Renderer> ();
-		rig.AddComponent<playerTranslate> ().childplayer = player.transform;
-		endlessmodeControl control = player.AddComponent<endlessmodeControl> ();
-		control.player = player.transform;
-		control.raycastkick = Box ("raycastkick", player, new Vector3 (2.9f, 1, 0), new Vector3 (9, 1, 1), "attack").transform;
-		control.raycastpunch = Box ("raycastpunch", player, new Vector3 (2.9f, 1, 0), new Vector3 (9, 1, 1), "attack").transform;
-		control.raycastkick.collider.enabled = control.raycastpunch.collider.enabled = false;
-		control.leftTarget = Make ("leftTarget").transform;
-		control.leftTarget.position = new Vector3 (-1.648953f, 0, 0);
-		control.rightTarget = Make ("rightTarget").transform;
-		control.rightTarget.position = new Vector3 (7.462253f, 0, 0);
-		control.cam = cameraObject.camera;
+		Make (heavy ? "bike_crb" : "bike_body", player).AddComponent<Renderer> ();
+		Make (heavy ? "biker-v3" : "biker_fat-01", player).AddComponent<Renderer> ();
+		Component control;
+		if (heavy) {
+			control = player.AddComponent<endlessTallguyControl> ();
+			translate move = rig.AddComponent<translate> ();
+			move.player = move.childplayer = player.transform;
+			move.wheelFL = Make ("wheelFL", player).transform;
+			move.wheelRL = Make ("wheelRL", player).transform;
+			player.AddComponent<limitation> ();
+			player.AddComponent<tallguyboost> ();
+		} else {
+			rig.AddComponent<playerTranslate> ().childplayer = player.transform;
+			control = player.AddComponent<endlessmodeControl> ();
+			player.AddComponent<turn> ().player = player.transform;
+		}
+		Set (control, "player", player.transform);
+		Transform kick = Box ("raycastkick", player, new Vector3 (2.9f, 1, 0), new Vector3 (9, 1, 1), "attack").transform;
+		Transform punch = Box ("raycastpunch", player, new Vector3 (2.9f, 1, 0), new Vector3 (9, 1, 1), "attack").transform;
+		kick.collider.enabled = punch.collider.enabled = false;
+		Set (control, "raycastkick", kick);
+		Set (control, "raycastpunch", punch);
+		Transform leftTarget = Make ("leftTarget").transform;
+		leftTarget.position = new Vector3 (-1.648953f, 0, 0);
+		Transform rightTarget = Make ("rightTarget").transform;
+		rightTarget.position = new Vector3 (7.462253f, 0, 0);
+		Set (control, "leftTarget", leftTarget);
+		Set (control, "rightTarget", rightTarget);
+		Set (control, "cam", cameraObject.camera);
 		MotorCamera follow = cameraObject.AddComponent<MotorCamera> ();
 		follow.player = follow.target = player.transform;
-		control.maincam = follow;
-		control.raceSound = Make ("raceSound", player);
-		Music (control.raceSound, "raceSnd");
-		control.raceSound.SetActive (false);
-		control.lapComplete = Box ("lapComplete", null, new Vector3 (2.9f, 0, 2000), new Vector3 (20, 5, 1)).transform;
-		control.lapComplete.collider.isTrigger = true;
-		control.scorePop = Engine.Prefab (Make ("scorePop")).AddComponent<TextMesh> ();
+		Set (control, "maincam", follow);
+		GameObject raceSound = Make ("raceSound", player);
+		Music (raceSound, "raceSnd");
+		raceSound.SetActive (false);
+		Set (control, "raceSound", raceSound);
+		Transform lapComplete = Box ("lapComplete", null, new Vector3 (2.9f, 0, 2000), new Vector3 (20, 5, 1)).transform;
+		lapComplete.collider.isTrigger = true;
+		if (!heavy) Set (control, "lapComplete", lapComplete);
+		TextMesh scorePop = Engine.Prefab (Make ("scorePop")).AddComponent<TextMesh> ();
+		Set (control, "scorePop", scorePop);
 		Wire (control);
-		player.AddComponent<turn> ().player = player.transform;
-		scoreOnAttack kickScore = control.raycastkick.gameObject.AddComponent<scoreOnAttack> ();
-		scoreOnAttack punchScore = control.raycastpunch.gameObject.AddComponent<scoreOnAttack> ();
-		kickScore.player = punchScore.player = player.transform;
-		kickScore.scorePop = punchScore.scorePop = control.scorePop;
+		foreach (Transform attack in new Transform[] { kick, punch }) {
+			Component scorer = heavy ? (Component)attack.gameObject.AddComponent<score> () : attack.gameObject.AddComponent<scoreOnAttack> ();
+			Set (scorer, "player", player.transform);
+			Set (scorer, "scorePop", scorePop);
+		}
 
 		trackEndless track = player.AddComponent<trackEndless> ();
 		track.player = player.transform;
-		track.scorePop = control.scorePop;
+		track.scorePop = scorePop;
 		GameObject finish = Engine.Prefab (Box ("TimeFinishTimeMode", null, Vector3.zero, new Vector3 (20, 5, 1)));
 		finish.AddComponent<Renderer> ();
 		track.TimeFinishLine = finish;
@@ -229,13 +258,13 @@ public static class Scenes
 		movement.player = player.transform;
 		movement.leftBike = left;
 		movement.rightBike = right;
-		movement.leftTarget = control.leftTarget;
-		movement.rightTarget = control.rightTarget;
+		movement.leftTarget = leftTarget;
+		movement.rightTarget = rightTarget;
 		movement.playerTarget = Box ("playerTarget", null, new Vector3 (2.9f, 0, 152.25f), new Vector3 (20, 5, 1)).transform;
 		movement.playerTarget.collider.isTrigger = true;
 		movement.playerTarget.gameObject.AddComponent<targetMove> ().player = player.transform;
-		movement.leftNitro = control.leftNitro;
-		movement.rightNitro = control.rightNitro;
+		movement.leftNitro = Get<GameObject> (control, "leftNitro");
+		movement.rightNitro = Get<GameObject> (control, "rightNitro");
 		opponents.AddComponent<Rigidbody> ();
 
 		GameObject pickup = Engine.Prefab (Box ("healthPickup", null, Vector3.zero, new Vector3 (1, 1, 1)));

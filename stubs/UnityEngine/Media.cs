@@ -73,7 +73,7 @@ namespace UnityEngine
 		public bool enabled = true;
 		Material materialValue;
 		public Material material {
-			get { if (materialValue == null) materialValue = new Material { name = go.name }; return materialValue; }
+			get { if (materialValue == null) materialValue = new Material { name = go.name, mainTexture = Assets.Get<Texture2D> (go.name) }; return materialValue; }
 			set { materialValue = value; }
 		}
 		internal override void CopyTo (Component c)

@@ -158,6 +158,20 @@ public class GameModeTests
 	}
 
 	[Fact]
+	public void TheHeavyBikeLoadsItsOwnRide ()
+	{
+		Play.Start ("bikeSelectLevel 2");
+		Play.Press ("nextBtn");
+		Play.Press ("play");
+		Play.Press ("timeMode");
+		Engine.Frames (10);
+		Assert.Equal ("heavybikeGame", Application.loadedLevelName);
+		Assert.Equal ("1", Play.Pref ("levels"));
+		Assert.Equal ("bike_crb", Play.Pref ("bikeMesh"));
+		Play.NoExceptions ();
+	}
+
+	[Fact]
 	public void UnlockedEndlessLoadsWithLevelsZeroAndKnockoutListsTheClearedMissions ()
 	{
 		Play.Start ("bikeSelectLevel 2");
@@ -174,5 +188,22 @@ public class GameModeTests
 		Engine.Frames (10);
 		Assert.Equal ("endlessMode", Application.loadedLevelName);
 		Assert.Equal ("0", Play.Pref ("levels"));
+	}
+
+	[Fact]
+	public void AMissionShowsItsTextAndLoadingBarThenLoadsKnockout ()
+	{
+		Play.Start ("bikeSelectLevel 2");
+		PlayerPrefs.SetString ("knockoutunlock", "True");
+		Play.Press ("play");
+		Play.Press ("knockout");
+		Play.Press ("skin[0]");
+		Engine.Frames (5);
+		Assert.True (Play.Shows ("missionText"));
+		Assert.True (Play.Shows ("fullProgressBar"));
+		Assert.Equal ("1", Play.Pref ("Mission"));
+		Engine.Frames (250);
+		Assert.Equal ("knockout", Application.loadedLevelName);
+		Play.NoExceptions ();
 	}
 }
