@@ -27,7 +27,11 @@ public static class Scenes
 	static GameObject Make (string name, GameObject parent = null, string tag = null)
 	{
 		GameObject g = new GameObject (name);
-		if (parent != null) g.transform.parent = parent.transform;
+		if (parent != null) {
+			g.transform.parent = parent.transform;
+			g.transform.localPosition = Vector3.zero;
+			g.transform.localRotation = Quaternion.identity;
+		}
 		if (tag != null) g.tag = tag;
 		return g;
 	}
@@ -137,20 +141,22 @@ public static class Scenes
 		return g;
 	}
 
-	// An opponent rider: a root moved beside the player, its rider (child 0) with the animations.
-	static Transform Opponent (string name, string rider, float x, float z, Transform player, bool fatGuy)
+	// An opponent: a root that opponentMovement moves beside the player, its rider (child 0) with the
+	// animations, and the reach of its kicks, whose name tells the player who attacks.
+	static Transform Opponent (float x, float z, Transform player, bool fatGuy)
 	{
+		string name = fatGuy ? "opponentFatguy" : "opponentTallguys";
+		Vector3 at = new Vector3 (x, 0, z), reach = new Vector3 (3.6f, 2, 2.5f);
 		GameObject root = Make (name, null, "Opponent");
-		root.transform.position = new Vector3 (x, 0, z);
+		root.transform.position = at;
 		root.AddComponent<Rigidbody> ();
-		GameObject model = Box (rider, root, new Vector3 (x, 0, z), new Vector3 (1, 2, 2.5f), "OpponentBody");
+		GameObject model = Box (fatGuy ? "opponent" : name, root, at, reach, "OpponentBody");
+		Box (fatGuy ? "Fatguy-on-harley" : "Tallguys-rider", model, at, reach, "Opponent");
 		model.AddComponent<Animation> ();
 		model.AddComponent<AudioSource> ();
 		Opponentendless control = fatGuy ? model.AddComponent<controls> () : model.AddComponent<Opponentendless> ();
 		control.player = player;
 		control.opponent = model.transform;
-		control.leftFoot = Box ("leftFoot", model, new Vector3 (x - 0.6f, 1, z), new Vector3 (0.3f, 0.3f, 0.3f), "attack");
-		control.rightFoot = Box ("rightFoot", model, new Vector3 (x + 0.6f, 1, z), new Vector3 (0.3f, 0.3f, 0.3f), "attack");
 		Wire (control);
 		if (fatGuy) {
 			root.AddComponent<attackedByOthers> ();
@@ -161,6 +167,7 @@ public static class Scenes
 			move.childplayer = model.transform;
 			move.player = player;
 			root.transform.Rotate (0, 90, 0);
+			model.transform.Rotate (0, -90, 0);
 		}
 		return root.transform;
 	}
@@ -173,19 +180,23 @@ public static class Scenes
 	// heavybikeGame and heavybikeGameNew: the same ride on the heavy bike.
 	static void HeavyRide () { Ride (true); }
 
+	// Where the rider starts: the HUD counts the distance from here.
+	const float StartZ = -1018;
+
 	static void Ride (bool heavy)
 	{
 		GameObject cameraObject = Make ("Main Camera", null, "MainCamera");
 		cameraObject.AddComponent<Camera> ();
 		GameObject rig = Make ("Player root");
 		if (heavy) rig.transform.Rotate (0, 90, 0);
-		GameObject player = Box (heavy ? "Player" : "Fatguy-on-harley_animated-FBX 1", rig, new Vector3 (2.9f, 0, 0), new Vector3 (1, 2, 2.5f), "Player");
+		GameObject player = Box (heavy ? "Player" : "Fatguy-on-harley_animated-FBX 1", rig, new Vector3 (2.9f, 0, StartZ), new Vector3 (1, 2.6f, 2.5f), "Player");
 		player.AddComponent<Rigidbody> ();
 		player.AddComponent<Animation> ();
 		player.AddComponent<AudioSource> ();
 		Make (heavy ? "bike_crb" : "bike_body", player).AddComponent<Renderer> ();
 		Make (heavy ? "biker-v3" : "biker_fat-01", player).AddComponent<Renderer> ();
 		Component control;
+		if (!heavy) player.transform.Rotate (0, 180, 0);
 		if (heavy) {
 			control = player.AddComponent<endlessTallguyControl> ();
 			translate move = rig.AddComponent<translate> ();
@@ -200,15 +211,15 @@ public static class Scenes
 			player.AddComponent<turn> ().player = player.transform;
 		}
 		Set (control, "player", player.transform);
-		Transform kick = Box ("raycastkick", player, new Vector3 (2.9f, 1, 0), new Vector3 (9, 1, 1), "attack").transform;
-		Transform punch = Box ("raycastpunch", player, new Vector3 (2.9f, 1, 0), new Vector3 (9, 1, 1), "attack").transform;
+		Transform kick = Box ("raycastkick", player, new Vector3 (2.9f, 1, StartZ), new Vector3 (6, 1, 1), "attack").transform;
+		Transform punch = Box ("raycastpunch", player, new Vector3 (2.9f, 1, StartZ), new Vector3 (6, 1, 1), "attack").transform;
 		kick.collider.enabled = punch.collider.enabled = false;
 		Set (control, "raycastkick", kick);
 		Set (control, "raycastpunch", punch);
 		Transform leftTarget = Make ("leftTarget").transform;
-		leftTarget.position = new Vector3 (-1.648953f, 0, 0);
+		leftTarget.position = new Vector3 (-1.648953f, 0, StartZ);
 		Transform rightTarget = Make ("rightTarget").transform;
-		rightTarget.position = new Vector3 (7.462253f, 0, 0);
+		rightTarget.position = new Vector3 (7.462253f, 0, StartZ);
 		Set (control, "leftTarget", leftTarget);
 		Set (control, "rightTarget", rightTarget);
 		Set (control, "cam", cameraObject.camera);
@@ -219,9 +230,19 @@ public static class Scenes
 		Music (raceSound, "raceSnd");
 		raceSound.SetActive (false);
 		Set (control, "raceSound", raceSound);
-		Transform lapComplete = Box ("lapComplete", null, new Vector3 (2.9f, 0, 2000), new Vector3 (20, 5, 1)).transform;
-		lapComplete.collider.isTrigger = true;
-		if (!heavy) Set (control, "lapComplete", lapComplete);
+		if (Application.loadedLevelName == "knockout" || Application.loadedLevelName == "heavybikeGameNew") {
+			// A mission's lap ends here.
+			Transform lapComplete = Box ("lapComplete", null, new Vector3 (2.9f, 0, StartZ + 2000), new Vector3 (20, 5, 1)).transform;
+			lapComplete.collider.isTrigger = true;
+			if (!heavy) Set (control, "lapComplete", lapComplete);
+		}
+		GameObject ragdoll = Make ("ragdoll", player);
+		Make (heavy ? "biker-v3" : "biker_fat-01", ragdoll).AddComponent<Renderer> ();
+		ragdoll.SetActive (false);
+		Set (control, "ragdoll", ragdoll);
+		GameObject fallen = Make ("rg_doll_rigid", ragdoll);
+		fallen.AddComponent<Rigidbody> ();
+		Set (control, "rg_doll_rigid", fallen);
 		TextMesh scorePop = Engine.Prefab (Make ("scorePop")).AddComponent<TextMesh> ();
 		Set (control, "scorePop", scorePop);
 		Wire (control);
@@ -235,9 +256,11 @@ public static class Scenes
 		track.player = player.transform;
 		track.scorePop = scorePop;
 		GameObject finish = Engine.Prefab (Box ("TimeFinishTimeMode", null, Vector3.zero, new Vector3 (20, 5, 1)));
+		finish.collider.isTrigger = true;
 		finish.AddComponent<Renderer> ();
 		track.TimeFinishLine = finish;
-		for (int i = 0; i < track.Track.Length; i++) track.Track [i] = Engine.Prefab (Make ("track" + i));
+		for (int i = 0; i < 4; i++) track.Track [i] = Make ("track" + i);
+		track.Track [4] = Engine.Prefab (Make ("tunnel"));
 
 		GameObject graphics = Make ("graphics");
 		graphics.AddComponent<AudioSource> ();
@@ -251,8 +274,8 @@ public static class Scenes
 		for (int i = 0; i < health.healthbar.Length; i++) health.healthbar [i] = new Texture2D { name = "health" + i };
 		graphics.AddComponent<handleArrow> ();
 
-		Transform[] left = { Opponent ("opponentFatguy", "opponent", -1.648953f, -150, player.transform, true), Opponent ("opponentTallguys", "opponentTallguys", -1.648953f, 0, player.transform, false), Opponent ("opponentFatguy", "opponent", -1.648953f, 150, player.transform, true) };
-		Transform[] right = { Opponent ("opponentTallguys", "opponentTallguys", 7.462253f, -150, player.transform, false), Opponent ("opponentFatguy", "opponent", 7.462253f, 0, player.transform, true), Opponent ("opponentTallguys", "opponentTallguys", 7.462253f, 150, player.transform, false) };
+		Transform[] left = { Opponent (-1.648953f, StartZ - 150, player.transform, true), Opponent (-1.648953f, StartZ, player.transform, false), Opponent (-1.648953f, StartZ + 150, player.transform, true) };
+		Transform[] right = { Opponent (7.462253f, StartZ - 150, player.transform, false), Opponent (7.462253f, StartZ, player.transform, true), Opponent (7.462253f, StartZ + 150, player.transform, false) };
 		GameObject opponents = Make ("opponents");
 		opponentMovement movement = opponents.AddComponent<opponentMovement> ();
 		movement.player = player.transform;
@@ -260,7 +283,7 @@ public static class Scenes
 		movement.rightBike = right;
 		movement.leftTarget = leftTarget;
 		movement.rightTarget = rightTarget;
-		movement.playerTarget = Box ("playerTarget", null, new Vector3 (2.9f, 0, 152.25f), new Vector3 (20, 5, 1)).transform;
+		movement.playerTarget = Box ("playerTarget", null, new Vector3 (2.9f, 0, StartZ + 152.25f), new Vector3 (20, 5, 1)).transform;
 		movement.playerTarget.collider.isTrigger = true;
 		movement.playerTarget.gameObject.AddComponent<targetMove> ().player = player.transform;
 		movement.leftNitro = Get<GameObject> (control, "leftNitro");

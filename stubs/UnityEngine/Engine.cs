@@ -40,7 +40,8 @@ namespace UnityEngine
 		// Loads a scene now, as opening it in the editor would.
 		public static void Load (string name) { DoLoad (name); }
 		public static void Frames (int n) { for (int i = 0; i < n; i++) Step (); }
-		// A touch at a GUI point (origin top left): it begins in the next frame and ends in the one after.
+		// A touch at a GUI point (origin top left): it begins in the next frame, ends in the one after
+		// (where a GUI button under it is clicked), and one more frame shows the outcome.
 		public static void Tap (float x, float y) { Hold (x, y, 2); }
 		public static void Hold (float x, float y, int frames)
 		{
@@ -50,6 +51,7 @@ namespace UnityEngine
 				touchQueue.Enqueue (new Touch[] { new Touch { fingerId = 0, position = p, phase = ph, tapCount = 1 } });
 			}
 			while (touchQueue.Count > 0) Step ();
+			Step ();
 		}
 		public static void Key (KeyCode k) { Input.keysDown.Add (k); Step (); Input.keysDown.Clear (); }
 		public static void Axis (string name, float v) { Input.axes [name] = v; }
@@ -148,8 +150,9 @@ namespace UnityEngine
 			Input.current = touchQueue.Count > 0 ? touchQueue.Dequeue () : new Touch[0];
 			tapPoint = null;
 			tapUsed = false;
+			// As in Unity, a GUI button is clicked when the touch is lifted over it.
 			foreach (Touch t in Input.current)
-				if (t.phase == TouchPhase.Began) tapPoint = new Vector2 (t.position.x, Screen.height - t.position.y);
+				if (t.phase == TouchPhase.Ended) tapPoint = new Vector2 (t.position.x, Screen.height - t.position.y);
 
 			Time.realtimeSinceStartup += Frame;
 			float dt = Frame * Time.timeScale;

@@ -47,6 +47,8 @@ namespace UnityEngine
 		{
 			if (!(c is MonoBehaviour)) return;
 			foreach (FieldInfo f in c.GetType ().GetFields (BindingFlags.Public | BindingFlags.Instance)) {
+				GUIStyle style = f.GetValue (c) as GUIStyle;
+				if (style != null && style.name == "") style.name = f.Name;
 				if (f.GetValue (c) != null) continue;
 				Type t = f.FieldType;
 				object v = null;

@@ -23,6 +23,8 @@ public static class Play
 		AudioListener.volume = 1;
 		bikeSelection.bikeCount = 1;
 		bikeSelection.GameMode = false;
+		MainMenuScript.helpbool = false;
+		Engine.Tilt (0);
 		Engine.Load (scene);
 		Engine.Frames (3);
 		Engine.TakeLog ();
