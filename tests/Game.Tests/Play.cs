@@ -25,6 +25,7 @@ public static class Play
 		bikeSelection.GameMode = false;
 		MainMenuScript.helpbool = false;
 		Engine.Tilt (0);
+		Engine.Seed (1);
 		Engine.Load (scene);
 		Engine.Frames (3);
 		Engine.TakeLog ();

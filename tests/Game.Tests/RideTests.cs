@@ -69,7 +69,7 @@ public class RideTests
 	{
 		Ride ();
 		float finish = GameObject.Find ("TimeFinishTimeMode(Clone)").transform.position.z;
-		while (Rider.transform.position.z < finish + 5) Engine.Frames (50);
+		for (int i = 0; i < 100 && Rider.transform.position.z < finish + 5; i++) Engine.Frames (50);
 		Engine.Frames (5);
 		Assert.True (GameObject.Find ("TimeFinishTimeMode(Clone)").transform.position.z > finish + 1000);
 		Assert.True (GameObject.Find ("tunnel(Clone)").transform.position.z > finish + 1000);
