@@ -142,16 +142,22 @@ public static class Scenes
 	}
 
 	// An opponent: a root that opponentMovement moves beside the player, its rider (child 0) with the
-	// animations, and the reach of its kicks, whose name tells the player who attacks.
-	static Transform Opponent (float x, float z, Transform player, bool fatGuy)
+	// animations, and the reach of its kicks, whose name tells the player who attacks. The Harley's
+	// scoreOnAttack credits the first of an opponent's parts that a kick meets, score the last one: the
+	// rider's body comes first for the one and last for the other.
+	static Transform Opponent (float x, float z, Transform player, bool fatGuy, bool heavy)
 	{
 		string name = fatGuy ? "opponentFatguy" : "opponentTallguys";
 		Vector3 at = new Vector3 (x, 0, z), reach = new Vector3 (3.6f, 2, 2.5f);
 		GameObject root = Make (name, null, "Opponent");
 		root.transform.position = at;
 		root.AddComponent<Rigidbody> ();
-		GameObject model = Box (fatGuy ? "opponent" : name, root, at, reach, "OpponentBody");
-		Box (fatGuy ? "Fatguy-on-harley" : "Tallguys-rider", model, at, reach, "Opponent");
+		string riderName = fatGuy ? "Fatguy-on-harley" : "Tallguys-rider";
+		GameObject rider = heavy ? Box (riderName, root, at, reach, "Opponent") : null;
+		GameObject model = Make (fatGuy ? "opponent" : name, root, "OpponentBody");
+		model.AddComponent<BoxCollider> ().size = reach;
+		if (heavy) rider.transform.parent = model.transform;
+		else Box (riderName, model, at, reach, "Opponent");
 		model.AddComponent<Animation> ();
 		model.AddComponent<AudioSource> ();
 		Opponentendless control = fatGuy ? model.AddComponent<controls> () : model.AddComponent<Opponentendless> ();
@@ -188,8 +194,9 @@ public static class Scenes
 		GameObject cameraObject = Make ("Main Camera", null, "MainCamera");
 		cameraObject.AddComponent<Camera> ();
 		GameObject rig = Make ("Player root");
-		if (heavy) rig.transform.Rotate (0, 90, 0);
-		GameObject player = Box (heavy ? "Player" : "Fatguy-on-harley_animated-FBX 1", rig, new Vector3 (2.9f, 0, StartZ), new Vector3 (1, 2.6f, 2.5f), "Player");
+		// translate rides the heavy bike along its rig's -x and steers it along the rig's y.
+		if (heavy) rig.transform.rotation = Quaternion.LookRotation (Vector3.up, Vector3.left);
+		GameObject player = Box (heavy ? "Player" : "Fatguy-on-harley_animated-FBX 1", rig, new Vector3 (2.9f, 0, StartZ), heavy ? new Vector3 (2.5f, 2.6f, 2.5f) : new Vector3 (1, 2.6f, 2.5f), "Player");
 		player.AddComponent<Rigidbody> ();
 		player.AddComponent<Animation> ();
 		player.AddComponent<AudioSource> ();
@@ -197,6 +204,7 @@ public static class Scenes
 		Make (heavy ? "biker-v3" : "biker_fat-01", player).AddComponent<Renderer> ();
 		Component control;
 		if (!heavy) player.transform.Rotate (0, 180, 0);
+		else player.transform.localEulerAngles = new Vector3 (359.4005f, 0, 90);
 		if (heavy) {
 			control = player.AddComponent<endlessTallguyControl> ();
 			translate move = rig.AddComponent<translate> ();
@@ -211,9 +219,11 @@ public static class Scenes
 			player.AddComponent<turn> ().player = player.transform;
 		}
 		Set (control, "player", player.transform);
-		Transform kick = Box ("raycastkick", player, new Vector3 (2.9f, 1, StartZ), new Vector3 (6, 1, 1), "attack").transform;
-		Transform punch = Box ("raycastpunch", player, new Vector3 (2.9f, 1, StartZ), new Vector3 (6, 1, 1), "attack").transform;
+		// The rider kicks and punches to his right, as far as the opponent riding there.
+		Transform kick = Box ("raycastkick", player, new Vector3 (4.65f, 1, StartZ), new Vector3 (3.5f, 1, 1), "attack").transform;
+		Transform punch = Box ("raycastpunch", player, new Vector3 (4.65f, 1, StartZ), new Vector3 (3.5f, 1, 1), "attack").transform;
 		kick.collider.enabled = punch.collider.enabled = false;
+		kick.rotation = punch.rotation = Quaternion.identity;
 		Set (control, "raycastkick", kick);
 		Set (control, "raycastpunch", punch);
 		Transform leftTarget = Make ("leftTarget").transform;
@@ -274,8 +284,8 @@ public static class Scenes
 		for (int i = 0; i < health.healthbar.Length; i++) health.healthbar [i] = new Texture2D { name = "health" + i };
 		graphics.AddComponent<handleArrow> ();
 
-		Transform[] left = { Opponent (-1.648953f, StartZ - 150, player.transform, true), Opponent (-1.648953f, StartZ, player.transform, false), Opponent (-1.648953f, StartZ + 150, player.transform, true) };
-		Transform[] right = { Opponent (7.462253f, StartZ - 150, player.transform, false), Opponent (7.462253f, StartZ, player.transform, true), Opponent (7.462253f, StartZ + 150, player.transform, false) };
+		Transform[] left = { Opponent (-1.648953f, StartZ - 150, player.transform, true, heavy), Opponent (-1.648953f, StartZ, player.transform, false, heavy), Opponent (-1.648953f, StartZ + 150, player.transform, true, heavy) };
+		Transform[] right = { Opponent (7.462253f, StartZ - 150, player.transform, false, heavy), Opponent (7.462253f, StartZ, player.transform, true, heavy), Opponent (7.462253f, StartZ + 150, player.transform, false, heavy) };
 		GameObject opponents = Make ("opponents");
 		opponentMovement movement = opponents.AddComponent<opponentMovement> ();
 		movement.player = player.transform;

@@ -28,15 +28,18 @@ public class RideTests
 		return (GameObject)Object.Instantiate (pick.Pickup [kind], new Vector3 (x, 1.2f, Rider.transform.position.z + 30), Quaternion.identity);
 	}
 
-	// Steers into the left opponent and back to the middle of the road.
+	// Steers into the left opponent and back to the middle of the road until one of its attacks lands.
 	static void Weave ()
 	{
-		Engine.Tilt (-1);
-		Engine.Frames (15);
-		Engine.Tilt (1);
-		Engine.Frames (6);
-		Engine.Tilt (0);
-		Engine.Frames (5);
+		int hits = Rider.attackCount;
+		for (int i = 0; i < 5 && Rider.attackCount == hits; i++) {
+			Engine.Tilt (-1);
+			Engine.Frames (15);
+			Engine.Tilt (1);
+			Engine.Frames (6);
+			Engine.Tilt (0);
+			Engine.Frames (5);
+		}
 	}
 
 	static string Distance () { return Engine.ScreenRecord ().First (r => r.kind == "label" && r.text.EndsWith (" m")).text; }

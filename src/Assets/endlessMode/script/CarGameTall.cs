@@ -100,6 +100,7 @@ public class endlessTallguyControl : MonoBehaviour
 		punchOnce = true;
 		stuntOnce = true;
 		hitOnce = true;
+		playAnimationOnce = true;
 		isFire = false;
 		camOn = false;
 		moveBackwords = false;
