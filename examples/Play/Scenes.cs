@@ -1,5 +1,6 @@
 // The scenes the game loads, built as Unity's scene files would hold them: objects, tags, hierarchy,
 // the scripts of src/ and the references between them. The tests use the same builders.
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -14,6 +15,7 @@ public static class Scenes
 		Engine.Scene ("knockout", HarleyRide);
 		Engine.Scene ("heavybikeGame", HeavyRide);
 		Engine.Scene ("heavybikeGameNew", HeavyRide);
+		Engine.Scene ("heavyBikeEnvoirment", HeavyRace);
 	}
 
 	// The k-th button (from 1) drawn in the last frame with this style, or showing this texture or text.
@@ -316,5 +318,104 @@ public static class Scenes
 		traffic.Player = player.transform;
 		traffic.xAxisLanes = new float[] { 0.9f, 2.9f, 4.9f };
 		traffic.Pickup = new GameObject[] { car };
+	}
+
+	// A bike of the race: tagged, on its side as the race scripts turn it (their y steers across the road).
+	static GameObject Racer (string name, string tag, float x, float z)
+	{
+		GameObject bike = Box (name, null, new Vector3 (x, 0, z), new Vector3 (2.5f, 2.5f, 2.5f), tag);
+		bike.transform.localEulerAngles = new Vector3 (358.2268f, 0, 90);
+		Rigidbody body = bike.AddComponent<Rigidbody> ();
+		body.constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionY;
+		bike.AddComponent<Animation> ();
+		bike.AddComponent<AudioSource> ();
+		return bike;
+	}
+
+	// heavyBikeEnvoirment: the heavy bike races five opponents to the lap's end.
+	static void HeavyRace ()
+	{
+		GameObject cameraObject = Make ("Main Camera", null, "MainCamera");
+		cameraObject.AddComponent<Camera> ();
+		GameObject player = Racer ("Player", "Player", 2.458419f, 0);
+		Make ("biker-v3", player).AddComponent<Renderer> ();
+		Make ("bike_crb", player).AddComponent<Renderer> ();
+		Box ("backPoint", player, new Vector3 (2.458419f, 0, -1.5f), new Vector3 (0.5f, 0.5f, 0.5f));
+		tallguyControls control = player.AddComponent<tallguyControls> ();
+		control.player = player.transform;
+		control.raycastkick = Box ("raycastkick", player, new Vector3 (4.2f, 1, 0), new Vector3 (3.5f, 1, 1), "attack").transform;
+		control.raycastpunch = Box ("raycastpunch", player, new Vector3 (4.2f, 1, 0), new Vector3 (3.5f, 1, 1), "attack").transform;
+		control.raycastkick.collider.enabled = control.raycastpunch.collider.enabled = false;
+		control.raycastkick.rotation = control.raycastpunch.rotation = Quaternion.identity;
+		GameObject rear = Make ("rearWheel", player);
+		control.rearWheel1 = rear.AddComponent<WheelCollider> ();
+		rear.AddComponent<WheelSkidmarks> ().enabled = false;
+		control.raceSound = Make ("raceSound", player);
+		Music (control.raceSound, "raceSnd");
+		control.smoke = Engine.Prefab (Make ("smoke"));
+		Wire (control);
+		translate move = player.AddComponent<translate> ();
+		move.player = move.childplayer = player.transform;
+		Wire (move);
+		player.AddComponent<collision> ();
+		player.AddComponent<Common> ();
+		tallguyboost boost = player.AddComponent<tallguyboost> ();
+		boost.booststyle.normal.background = boost.boostempty;
+		TextMesh scorePop = Engine.Prefab (Make ("scorePop")).AddComponent<TextMesh> ();
+		foreach (Transform attack in new Transform[] { control.raycastkick, control.raycastpunch }) {
+			score scorer = attack.gameObject.AddComponent<score> ();
+			scorer.player = player.transform;
+			scorer.scorePop = scorePop;
+		}
+		MotorCamera follow = cameraObject.AddComponent<MotorCamera> ();
+		follow.player = follow.target = player.transform;
+
+		GameObject graphics = Make ("graphics");
+		graphics.AddComponent<AudioSource> ();
+		graphics.AddComponent<graphicsStyle> ();
+		graphics.AddComponent<handleArrow> ();
+
+		float[] lanes = { -2.5f, 0, 5, 7, -1 };
+		GameObject[] bikes = new GameObject[5];
+		for (int i = 0; i < bikes.Length; i++) {
+			GameObject bike = bikes [i] = Racer ("opponent" + (i + 1), "Opponent", lanes [i], 6 + 4 * i);
+			opponentControl rival = bike.AddComponent<opponentControl> ();
+			rival.player = player.transform;
+			rival.opponent = bike.transform;
+			rival.eventPoint = Make ("eventPoint", bike).transform;
+			rival.eventPoint.position = bike.transform.position + new Vector3 (0, 0, 1.5f);
+			rival.frontWheel1 = Make ("frontWheel", bike).AddComponent<WheelCollider> ();
+			rival.rearWheel1 = Make ("rearWheel", bike).AddComponent<WheelCollider> ();
+			Wire (rival);
+			opponentTranslate drive = bike.AddComponent<opponentTranslate> ();
+			drive.player = player.transform;
+			drive.childplayer = bike.transform;
+			drive.translatespeed = 3000;
+			bike.rigidbody.drag = 0.67f;
+			bike.AddComponent<attacked> ();
+		}
+		for (int i = 0; i < bikes.Length; i++) {
+			positioningText place = Make ("position", bikes [i]).AddComponent<positioningText> ();
+			place.positionNo = place.gameObject.AddComponent<TextMesh> ();
+			Transform[] others = bikes.Where ((b, k) => k != i).Select (b => b.transform).ToArray ();
+			place.bike1 = others [0];
+			place.bike2 = others [1];
+			place.bike3 = others [2];
+			place.bike4 = others [3];
+			place.playerBike = player.transform;
+			place.itself = bikes [i].transform;
+		}
+		ObjectController field = Make ("opponents").AddComponent<ObjectController> ();
+		field.bike1 = bikes [0].transform;
+		field.bike2 = bikes [1].transform;
+		field.bike3 = bikes [2].transform;
+		field.bike4 = bikes [3].transform;
+		field.bike5 = bikes [4].transform;
+
+		trackInstantiation tracks = Make ("tracks").AddComponent<trackInstantiation> ();
+		for (int i = 0; i < tracks.Track.Length; i++) tracks.Track [i] = Engine.Prefab (Make ("track" + i));
+		tracks.lapComplete = Box ("lapComplete", null, new Vector3 (2.458419f, 0, 4452.92f), new Vector3 (40, 10, 1)).transform;
+		tracks.lapComplete.collider.isTrigger = true;
+		Wire (tracks);
 	}
 }

@@ -3,15 +3,14 @@ using UnityEngine;
 // On a race opponent: the player's kicks and punches that land while alongside; the third crashes it.
 public class attacked : MonoBehaviour {
 
-	public static int count;
-
+	public int count;
 	int touching;
 
 	// The player's attack colliders (tag attack) are on only while the player attacks;
 	// an attack lands once, however many of this rider's colliders it touches.
 	void OnCollisionEnter (Collision col)
 	{
-		if(PlayerAttack(col) && touching++ == 0 && Landed() == 3)
+		if(PlayerAttack(col) && touching++ == 0 && ++count == 3)
 			Crash();
 	}
 
@@ -24,11 +23,6 @@ public class attacked : MonoBehaviour {
 	bool PlayerAttack (Collision col)
 	{
 		return col.gameObject.tag.Equals("attack") && col.transform.IsChildOf(GameObject.FindGameObjectWithTag("Player").transform);
-	}
-
-	protected virtual int Landed ()
-	{
-		return ++count;
 	}
 
 	protected virtual void Crash ()

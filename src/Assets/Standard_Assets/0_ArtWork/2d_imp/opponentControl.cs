@@ -135,7 +135,7 @@ public class opponentControl : MonoBehaviour {
 
 
 				playerInRange = false;
-				attacked.count = 0;
+				transform.GetComponent<attacked>().count = 0;
 				
 			}
 

@@ -1,14 +1,7 @@
 using UnityEngine;
 
-// On a sceneNewEnv opponent: attacked as in the heavy-bike race, counted for each opponent.
+// On a sceneNewEnv opponent: attacked as in the heavy-bike race.
 public class attackedScript : attacked {
-
-	public new int count;
-
-	protected override int Landed ()
-	{
-		return ++count;
-	}
 
 	protected override void Crash ()
 	{

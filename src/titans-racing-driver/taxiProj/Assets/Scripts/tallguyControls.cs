@@ -114,6 +114,7 @@ public class tallguyControls : MonoBehaviour
 		stuntOnce = true;
 		reverseforce = true;
 		hitOnce = true;
+		playAnimationOnce = true;
 		isReversing = false;
 		score = 0;
 		cash = 0;

@@ -1,0 +1,109 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The heavy-bike race in heavyBikeEnvoirment.
+public class RaceTests
+{
+	static GameObject Player { get { return GameObject.Find ("Player"); } }
+
+	static void Race (int level)
+	{
+		Play.Start ("splash");
+		PlayerPrefs.SetInt ("KnockOutLevel", level);
+		Engine.Load ("heavyBikeEnvoirment");
+		Engine.Frames (3);
+		Play.Press ("arrow");
+	}
+
+	static void Finish ()
+	{
+		for (int i = 0; i < 200 && Player.transform.position.z < 4452; i++) Engine.Frames (25);
+		Engine.Frames (150);
+	}
+
+	[Fact]
+	public void TheRaceStartsFromTheArrowAndTheHudShowsSpeedDistanceAndPlaces ()
+	{
+		Race (1);
+		Assert.True (tallguyControls.startGame);
+		Engine.Frames (100);
+		Assert.True (Player.rigidbody.velocity.z > 50);
+		Assert.Contains (Engine.ScreenRecord (), r => r.kind == "label" && r.text == (int)tallguyControls.distance + " m");
+		Assert.Equal (1 + GameObject.FindGameObjectsWithTag ("Opponent").Count (o => o.transform.position.z > Player.transform.position.z), Player.GetComponent<Common> ().position);
+		Assert.Equal (5, Engine.Objects ().Count (g => g.name == "position" && g.activeInHierarchy));
+		Play.NoExceptions ();
+	}
+
+	[Fact]
+	public void TheBoostMeterFillsEveryHundredAndFiftyUnitsAndHoldingTheButtonSpendsIt ()
+	{
+		Race (1);
+		tallguyboost boost = Player.GetComponent<tallguyboost> ();
+		while (Player.transform.position.z < 320) Engine.Frames (1);
+		Assert.Equal ("boost2", boost.booststyle.normal.background.name);
+		Engine.Hold (100, 450, 60);
+		Assert.Equal ("boost1", boost.booststyle.normal.background.name);
+		Play.NoExceptions ();
+	}
+
+	[Fact]
+	public void ThreeLandedAttacksCrashAnOpponentAndScore ()
+	{
+		Race (1);
+		Engine.Frames (5);
+		GameObject rival = GameObject.Find ("opponent3");
+		Player.transform.position = rival.transform.position - new Vector3 (2.5f, 0, 0);
+		int start = tallguyControls.score;
+		for (int i = 0; i < 3; i++) {
+			Player.transform.position = new Vector3 (rival.transform.position.x - 2.5f, 0, rival.transform.position.z);
+			Play.Press (i == 1 ? "punchstyle" : "kickstyle");
+			Engine.Frames (60);
+		}
+		Assert.True (rival.GetComponent<opponentControl> ().crashed);
+		Assert.Equal (start + 500, tallguyControls.score);
+		Play.NoExceptions ();
+	}
+
+	[Fact]
+	public void FinishingAheadOfLastClearsTheLevelAndNextRacesOneOpponentFewer ()
+	{
+		Race (1);
+		Finish ();
+		Assert.Equal ("LevelComplete", graphicsStyle.gameMode);
+		Play.Press ("nextStyle");
+		Engine.Frames (3);
+		Assert.Equal ("2", Play.Pref ("KnockOutLevel"));
+		Assert.Equal (5, GameObject.Find ("graphics").GetComponent<graphicsStyle> ().totalOpp);
+		Assert.Equal (4, GameObject.FindGameObjectsWithTag ("Opponent").Length);
+		Play.NoExceptions ();
+	}
+
+	[Fact]
+	public void FinishingLastEndsTheRace ()
+	{
+		Race (1);
+		Engine.Hold (640, 300, 200);
+		Assert.Equal (6, Player.GetComponent<Common> ().position);
+		Finish ();
+		Assert.Equal ("GameOver", graphicsStyle.gameMode);
+		Play.NoExceptions ();
+	}
+
+	[Fact]
+	public void PauseResumesOrGoesBackToTheMainMenuAtTheFirstLevel ()
+	{
+		Race (3);
+		Play.Press ("pauseStyle");
+		Assert.Equal ("Pause", graphicsStyle.gameMode);
+		Assert.Equal (0f, Time.timeScale);
+		Play.Press ("resumeStyle");
+		Assert.Equal ("Idle", graphicsStyle.gameMode);
+		Play.Press ("pauseStyle");
+		Play.Press ("menuStyle");
+		Engine.Frames (2);
+		Assert.Equal ("mainMenu3", Application.loadedLevelName);
+		Assert.Equal ("1", Play.Pref ("KnockOutLevel"));
+		Play.NoExceptions ();
+	}
+}
