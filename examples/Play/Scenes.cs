@@ -16,6 +16,7 @@ public static class Scenes
 		Engine.Scene ("heavybikeGame", HeavyRide);
 		Engine.Scene ("heavybikeGameNew", HeavyRide);
 		Engine.Scene ("heavyBikeEnvoirment", HeavyRace);
+		Engine.Scene ("sceneNewEnv", HarleyRace);
 	}
 
 	// The k-th button (from 1) drawn in the last frame with this style, or showing this texture or text.
@@ -320,11 +321,12 @@ public static class Scenes
 		traffic.Pickup = new GameObject[] { car };
 	}
 
-	// A bike of the race: tagged, on its side as the race scripts turn it (their y steers across the road).
-	static GameObject Racer (string name, string tag, float x, float z)
+	// A bike of the race: tagged; the heavy bikes lie on their side as the race scripts turn them (their y
+	// steers across the road), the Harleys face back as turn expects (their -x steers to the right).
+	static GameObject Racer (string name, string tag, float x, float z, bool heavy)
 	{
 		GameObject bike = Box (name, null, new Vector3 (x, 0, z), new Vector3 (2.5f, 2.5f, 2.5f), tag);
-		bike.transform.localEulerAngles = new Vector3 (358.2268f, 0, 90);
+		bike.transform.localEulerAngles = heavy ? new Vector3 (358.2268f, 0, 90) : new Vector3 (0, 180, 0);
 		Rigidbody body = bike.AddComponent<Rigidbody> ();
 		body.constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionY;
 		bike.AddComponent<Animation> ();
@@ -332,78 +334,98 @@ public static class Scenes
 		return bike;
 	}
 
-	// heavyBikeEnvoirment: the heavy bike races five opponents to the lap's end.
-	static void HeavyRace ()
+	static void HeavyRace () { Race (true); }
+	static void HarleyRace () { Race (false); }
+
+	// heavyBikeEnvoirment and sceneNewEnv: the heavy bike or the Harley races five opponents to the lap's
+	// end; ObjectController leaves out one of them for each level.
+	static void Race (bool heavy)
 	{
 		GameObject cameraObject = Make ("Main Camera", null, "MainCamera");
 		cameraObject.AddComponent<Camera> ();
-		GameObject player = Racer ("Player", "Player", 2.458419f, 0);
-		Make ("biker-v3", player).AddComponent<Renderer> ();
-		Make ("bike_crb", player).AddComponent<Renderer> ();
+		GameObject player = Racer (heavy ? "Player" : "Fatguy-on-harley_animated-FBX 1", "Player", 2.458419f, 0, heavy);
+		Make (heavy ? "biker-v3" : "biker_fat-01", player).AddComponent<Renderer> ();
+		Make (heavy ? "bike_crb" : "bike_body", player).AddComponent<Renderer> ();
 		Box ("backPoint", player, new Vector3 (2.458419f, 0, -1.5f), new Vector3 (0.5f, 0.5f, 0.5f));
-		tallguyControls control = player.AddComponent<tallguyControls> ();
-		control.player = player.transform;
-		control.raycastkick = Box ("raycastkick", player, new Vector3 (4.2f, 1, 0), new Vector3 (3.5f, 1, 1), "attack").transform;
-		control.raycastpunch = Box ("raycastpunch", player, new Vector3 (4.2f, 1, 0), new Vector3 (3.5f, 1, 1), "attack").transform;
-		control.raycastkick.collider.enabled = control.raycastpunch.collider.enabled = false;
-		control.raycastkick.rotation = control.raycastpunch.rotation = Quaternion.identity;
+		Component control = heavy ? (Component)player.AddComponent<tallguyControls> () : player.AddComponent<PlayerControl> ();
+		Set (control, "player", player.transform);
+		Transform kick = Box ("raycastkick", player, new Vector3 (4.2f, 1, 0), new Vector3 (3.5f, 1, 1), "attack").transform;
+		Transform punch = Box ("raycastpunch", player, new Vector3 (4.2f, 1, 0), new Vector3 (3.5f, 1, 1), "attack").transform;
+		kick.collider.enabled = punch.collider.enabled = false;
+		kick.rotation = punch.rotation = Quaternion.identity;
+		Set (control, "raycastkick", kick);
+		Set (control, "raycastpunch", punch);
 		GameObject rear = Make ("rearWheel", player);
-		control.rearWheel1 = rear.AddComponent<WheelCollider> ();
+		if (heavy) Set (control, "rearWheel1", rear.AddComponent<WheelCollider> ());
 		rear.AddComponent<WheelSkidmarks> ().enabled = false;
-		control.raceSound = Make ("raceSound", player);
-		Music (control.raceSound, "raceSnd");
-		control.smoke = Engine.Prefab (Make ("smoke"));
+		GameObject raceSound = Make ("raceSound", player);
+		Music (raceSound, "raceSnd");
+		Set (control, "raceSound", raceSound);
+		Set (control, "smoke", Engine.Prefab (Make ("smoke")));
 		Wire (control);
-		translate move = player.AddComponent<translate> ();
-		move.player = move.childplayer = player.transform;
-		Wire (move);
-		player.AddComponent<collision> ();
 		player.AddComponent<Common> ();
-		tallguyboost boost = player.AddComponent<tallguyboost> ();
-		boost.booststyle.normal.background = boost.boostempty;
 		TextMesh scorePop = Engine.Prefab (Make ("scorePop")).AddComponent<TextMesh> ();
-		foreach (Transform attack in new Transform[] { control.raycastkick, control.raycastpunch }) {
-			score scorer = attack.gameObject.AddComponent<score> ();
-			scorer.player = player.transform;
-			scorer.scorePop = scorePop;
+		if (heavy) {
+			translate move = player.AddComponent<translate> ();
+			move.player = move.childplayer = player.transform;
+			Wire (move);
+			player.AddComponent<collision> ();
+			tallguyboost boost = player.AddComponent<tallguyboost> ();
+			boost.booststyle.normal.background = boost.boostempty;
+		} else {
+			player.AddComponent<turn> ().player = player.transform;
+			player.AddComponent<controlsofPlayer> ();
+			MotorAnimation motion = player.AddComponent<MotorAnimation> ();
+			motion.player = motion.playerRoot = player.transform;
+			Wire (motion);
+		}
+		foreach (Transform attack in new Transform[] { kick, punch }) {
+			Component scorer = heavy ? (Component)attack.gameObject.AddComponent<score> () : attack.gameObject.AddComponent<scoreOnAttack> ();
+			Set (scorer, "player", player.transform);
+			Set (scorer, "scorePop", scorePop);
 		}
 		MotorCamera follow = cameraObject.AddComponent<MotorCamera> ();
 		follow.player = follow.target = player.transform;
 
 		GameObject graphics = Make ("graphics");
 		graphics.AddComponent<AudioSource> ();
-		graphics.AddComponent<graphicsStyle> ();
+		if (heavy) graphics.AddComponent<graphicsStyle> ();
+		else graphics.AddComponent<styleGui> ();
 		graphics.AddComponent<handleArrow> ();
 
 		float[] lanes = { -2.5f, 0, 5, 7, -1 };
 		GameObject[] bikes = new GameObject[5];
 		for (int i = 0; i < bikes.Length; i++) {
-			GameObject bike = bikes [i] = Racer ("opponent" + (i + 1), "Opponent", lanes [i], 6 + 4 * i);
-			opponentControl rival = bike.AddComponent<opponentControl> ();
-			rival.player = player.transform;
-			rival.opponent = bike.transform;
-			rival.eventPoint = Make ("eventPoint", bike).transform;
-			rival.eventPoint.position = bike.transform.position + new Vector3 (0, 0, 1.5f);
-			rival.frontWheel1 = Make ("frontWheel", bike).AddComponent<WheelCollider> ();
-			rival.rearWheel1 = Make ("rearWheel", bike).AddComponent<WheelCollider> ();
-			Wire (rival);
-			opponentTranslate drive = bike.AddComponent<opponentTranslate> ();
-			drive.player = player.transform;
-			drive.childplayer = bike.transform;
-			drive.translatespeed = 3000;
+			GameObject bike = bikes [i] = Racer ("opponent" + (i + 1), "Opponent", lanes [i], 6 + 4 * i, heavy);
 			bike.rigidbody.drag = 0.67f;
-			bike.AddComponent<attacked> ();
+			Component rival = heavy ? (Component)bike.AddComponent<opponentControl> () : bike.AddComponent<opponentControls> ();
+			Set (rival, "player", player.transform);
+			Set (rival, "opponent", bike.transform);
+			if (heavy) {
+				opponentControl heavyRival = (opponentControl)rival;
+				heavyRival.eventPoint = Make ("eventPoint", bike).transform;
+				heavyRival.eventPoint.position = bike.transform.position + new Vector3 (0, 0, 1.5f);
+				heavyRival.frontWheel1 = Make ("frontWheel", bike).AddComponent<WheelCollider> ();
+				heavyRival.rearWheel1 = Make ("rearWheel", bike).AddComponent<WheelCollider> ();
+				opponentTranslate drive = bike.AddComponent<opponentTranslate> ();
+				drive.player = player.transform;
+				drive.childplayer = bike.transform;
+				drive.translatespeed = 2500;
+				bike.AddComponent<attacked> ();
+			} else {
+				((opponentControls)rival).translatespeed = 2500;
+				bike.AddComponent<attackedScript> ();
+			}
+			Wire (rival);
 		}
 		for (int i = 0; i < bikes.Length; i++) {
-			positioningText place = Make ("position", bikes [i]).AddComponent<positioningText> ();
-			place.positionNo = place.gameObject.AddComponent<TextMesh> ();
+			GameObject label = Make ("position", bikes [i]);
+			Component place = heavy ? (Component)label.AddComponent<positioningText> () : label.AddComponent<positionss> ();
+			Set (place, "positionNo", label.AddComponent<TextMesh> ());
 			Transform[] others = bikes.Where ((b, k) => k != i).Select (b => b.transform).ToArray ();
-			place.bike1 = others [0];
-			place.bike2 = others [1];
-			place.bike3 = others [2];
-			place.bike4 = others [3];
-			place.playerBike = player.transform;
-			place.itself = bikes [i].transform;
+			for (int k = 0; k < 4; k++) Set (place, "bike" + (k + 1), others [k]);
+			Set (place, "playerBike", player.transform);
+			Set (place, "itself", bikes [i].transform);
 		}
 		ObjectController field = Make ("opponents").AddComponent<ObjectController> ();
 		field.bike1 = bikes [0].transform;
@@ -412,10 +434,12 @@ public static class Scenes
 		field.bike4 = bikes [3].transform;
 		field.bike5 = bikes [4].transform;
 
-		trackInstantiation tracks = Make ("tracks").AddComponent<trackInstantiation> ();
-		for (int i = 0; i < tracks.Track.Length; i++) tracks.Track [i] = Engine.Prefab (Make ("track" + i));
-		tracks.lapComplete = Box ("lapComplete", null, new Vector3 (2.458419f, 0, 4452.92f), new Vector3 (40, 10, 1)).transform;
-		tracks.lapComplete.collider.isTrigger = true;
+		Component tracks = heavy ? (Component)Make ("tracks").AddComponent<trackInstantiation> () : Make ("tracks").AddComponent<tracks> ();
+		GameObject[] pieces = Get<GameObject[]> (tracks, "Track");
+		for (int i = 0; i < pieces.Length; i++) pieces [i] = Engine.Prefab (Make ("track" + i));
+		Transform lapComplete = Box ("lapComplete", null, new Vector3 (2.458419f, 0, 4452.92f), new Vector3 (40, 10, 1)).transform;
+		lapComplete.collider.isTrigger = true;
+		Set (tracks, "lapComplete", lapComplete);
 		Wire (tracks);
 	}
 }

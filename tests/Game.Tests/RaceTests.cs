@@ -107,3 +107,58 @@ public class RaceTests
 		Play.NoExceptions ();
 	}
 }
+
+// The Harley race in sceneNewEnv, played by PlayerControl with styleGui's screens.
+public class HarleyRaceTests
+{
+	static GameObject Player { get { return GameObject.Find ("Fatguy-on-harley_animated-FBX 1"); } }
+
+	static void Race (int level)
+	{
+		Play.Start ("splash");
+		PlayerPrefs.SetInt ("KnockOutLevel", level);
+		Engine.Load ("sceneNewEnv");
+		Engine.Frames (3);
+		Play.Press ("arrow");
+	}
+
+	[Fact]
+	public void TheHarleyRacesTheOpponentsTheLevelLeavesAndClearsAheadOfLast ()
+	{
+		Race (3);
+		Assert.Equal (3, GameObject.FindGameObjectsWithTag ("Opponent").Length);
+		Assert.Equal (4, GameObject.Find ("graphics").GetComponent<styleGui> ().totalOpp);
+		Engine.Frames (100);
+		Assert.True (Player.rigidbody.velocity.z > 50);
+		Engine.Tilt (1);
+		Engine.Frames (30);
+		Assert.True (Player.transform.position.x > 4);
+		Engine.Tilt (0);
+		for (int i = 0; i < 200 && styleGui.gameMode == "Idle"; i++) Engine.Frames (25);
+		Engine.Frames (100);
+		Assert.Equal ("LevelComplete", styleGui.gameMode);
+		Play.Press ("nextStyle");
+		Engine.Frames (3);
+		Assert.Equal ("4", Play.Pref ("KnockOutLevel"));
+		Assert.Equal (2, GameObject.FindGameObjectsWithTag ("Opponent").Length);
+		Play.NoExceptions ();
+	}
+
+	[Fact]
+	public void ThreeLandedAttacksCrashAnOpponentThroughAttackedScript ()
+	{
+		Race (1);
+		Engine.Frames (5);
+		GameObject rival = GameObject.Find ("opponent3");
+		PlayerControl.score = 0;
+		for (int i = 0; i < 3; i++) {
+			Player.transform.position = new Vector3 (rival.transform.position.x - 2.5f, 0, rival.transform.position.z);
+			Play.Press ("kickstyle");
+			Engine.Frames (60);
+		}
+		Assert.True (rival.GetComponent<opponentControls> ().crashed);
+		Assert.Equal (0, GameObject.Find ("opponent2").GetComponent<attackedScript> ().count);
+		Assert.Equal (500, PlayerControl.score);
+		Play.NoExceptions ();
+	}
+}
