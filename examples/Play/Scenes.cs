@@ -17,6 +17,7 @@ public static class Scenes
 		Engine.Scene ("heavybikeGameNew", HeavyRide);
 		Engine.Scene ("heavyBikeEnvoirment", HeavyRace);
 		Engine.Scene ("sceneNewEnv", HarleyRace);
+		Engine.Scene ("sceneNewPlayer", NewPlayerRace);
 	}
 
 	// The k-th button (from 1) drawn in the last frame with this style, or showing this texture or text.
@@ -441,5 +442,38 @@ public static class Scenes
 		lapComplete.collider.isTrigger = true;
 		Set (tracks, "lapComplete", lapComplete);
 		Wire (tracks);
+	}
+
+	// sceneNewPlayer: newEnvPlayercontrol's race, as far as its code goes. No script of the game drives
+	// its bike forward or across the road in such a scene, and the opponents' scripts need another player
+	// script beside it, so the rider waits at the start with the HUD, its buttons and the lap's end.
+	static void NewPlayerRace ()
+	{
+		GameObject cameraObject = Make ("Main Camera", null, "MainCamera");
+		cameraObject.AddComponent<Camera> ();
+		GameObject player = Racer ("Fatguy-on-harley_animated-FBX 1", "Player", 2.458419f, 0, true);
+		Make ("biker-v3", player).AddComponent<Renderer> ();
+		Make ("bike_crb", player).AddComponent<Renderer> ();
+		Box ("backPoint", player, new Vector3 (2.458419f, 0, -1.5f), new Vector3 (0.5f, 0.5f, 0.5f));
+		newEnvPlayercontrol control = player.AddComponent<newEnvPlayercontrol> ();
+		control.player = player.transform;
+		control.raycastkick = Box ("raycastkick", player, new Vector3 (4.2f, 1, 0), new Vector3 (3.5f, 1, 1), "attack").transform;
+		control.raycastpunch = Box ("raycastpunch", player, new Vector3 (4.2f, 1, 0), new Vector3 (3.5f, 1, 1), "attack").transform;
+		control.raycastkick.collider.enabled = control.raycastpunch.collider.enabled = false;
+		control.frontWheel1 = Make ("frontWheel", player).AddComponent<WheelCollider> ();
+		control.rearWheel1 = Make ("rearWheel", player).AddComponent<WheelCollider> ();
+		control.rearWheel1.gameObject.AddComponent<WheelSkidmarks> ().enabled = false;
+		control.raceSound = Make ("raceSound", player);
+		Music (control.raceSound, "raceSnd");
+		control.smoke = Engine.Prefab (Make ("smoke"));
+		Wire (control);
+		player.AddComponent<Common> ();
+		MotorCamera follow = cameraObject.AddComponent<MotorCamera> ();
+		follow.player = follow.target = player.transform;
+		GameObject graphics = Make ("graphics");
+		graphics.AddComponent<AudioSource> ();
+		graphics.AddComponent<styleGui> ();
+		graphics.AddComponent<handleArrow> ();
+		Box ("lapComplete", null, new Vector3 (2.458419f, 0, 3241.802f), new Vector3 (40, 10, 1)).collider.isTrigger = true;
 	}
 }

@@ -83,7 +83,8 @@ public class RaceTests
 	public void FinishingLastEndsTheRace ()
 	{
 		Race (1);
-		Engine.Hold (640, 300, 200);
+		while (Player.transform.position.z < 3900) Engine.Frames (25);
+		Engine.Hold (640, 300, 700);
 		Assert.Equal (6, Player.GetComponent<Common> ().position);
 		Finish ();
 		Assert.Equal ("GameOver", graphicsStyle.gameMode);
@@ -159,6 +160,32 @@ public class HarleyRaceTests
 		Assert.True (rival.GetComponent<opponentControls> ().crashed);
 		Assert.Equal (0, GameObject.Find ("opponent2").GetComponent<attackedScript> ().count);
 		Assert.Equal (500, PlayerControl.score);
+		Play.NoExceptions ();
+	}
+}
+
+// newEnvPlayercontrol's race, as far as its code goes.
+public class NewPlayerRaceTests
+{
+	[Fact]
+	public void TheRiderStartsFromTheArrowAndAnswersItsButtonsButNothingDrivesItsBike ()
+	{
+		Play.Start ("splash");
+		Engine.Load ("sceneNewPlayer");
+		Engine.Frames (3);
+		Play.Press ("arrow");
+		Engine.Frames (5);
+		Assert.True (newEnvPlayercontrol.startGame);
+		GameObject player = GameObject.Find ("Fatguy-on-harley_animated-FBX 1");
+		newEnvPlayercontrol control = player.GetComponent<newEnvPlayercontrol> ();
+		Engine.Hold (1180, 470, 3);
+		Assert.True (control.isAttacking);
+		Assert.True (control.raycastkick.collider.enabled);
+		Engine.Frames (60);
+		Assert.False (control.isAttacking);
+		Engine.Hold (640, 300, 10);
+		Assert.Contains ("sound: brakeSound", Engine.TakeLog ());
+		Assert.Equal (0f, player.transform.position.z);
 		Play.NoExceptions ();
 	}
 }
