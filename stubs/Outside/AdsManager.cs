@@ -1,12 +1,10 @@
 // Stand-in for the ad service (Admob, Chartboost, Heyzap, Leadbolt, Unity Ads): one shared instance that
-// records and logs which ad is shown or hidden; nothing is displayed, nothing is bought.
-using System.Collections.Generic;
+// records in the log which ad is shown or hidden; nothing is displayed, nothing is bought.
 using UnityEngine;
 
 public class AdsManager
 {
 	static AdsManager shared;
-	public readonly List<string> shown = new List<string> ();
 
 	public static AdsManager SharedObject ()
 	{
@@ -16,7 +14,6 @@ public class AdsManager
 
 	void Record (string ad, bool show)
 	{
-		if (show) shown.Add (ad); else shown.Remove (ad);
 		Engine.Log ("ad: " + (show ? "show " : "hide ") + ad);
 	}
 

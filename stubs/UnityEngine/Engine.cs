@@ -28,7 +28,7 @@ namespace UnityEngine
 		static float fixedTime;
 		internal static float levelLoadedAt;
 
-		class Invocation { public MonoBehaviour target; public string method; public float due, rate; }
+		class Invocation { public MonoBehaviour target; public string method; public float due; }
 
 		// ---- the host's side ----
 
@@ -48,7 +48,7 @@ namespace UnityEngine
 			Vector2 p = new Vector2 (x, Screen.height - y);
 			for (int i = 0; i < Math.Max (2, frames); i++) {
 				TouchPhase ph = i == 0 ? TouchPhase.Began : i == Math.Max (2, frames) - 1 ? TouchPhase.Ended : TouchPhase.Stationary;
-				touchQueue.Enqueue (new Touch[] { new Touch { fingerId = 0, position = p, phase = ph, tapCount = 1 } });
+				touchQueue.Enqueue (new Touch[] { new Touch { position = p, phase = ph } });
 			}
 			while (touchQueue.Count > 0) Step ();
 			Step ();
@@ -58,10 +58,8 @@ namespace UnityEngine
 		public static void Tilt (float x) { Input.acceleration = new Vector3 (x, 0, 0); }
 		public static void Seed (int seed) { Random.Seed (seed); }
 		public static void Size (int w, int h) { Screen.width = w; Screen.height = h; }
-		public static void Editor (bool value) { Application.isEditor = value; }
 		public static void UsePrefs (string file) { PlayerPrefs.Use (file); }
 		public static IDictionary<string, string> Prefs () { return PlayerPrefs.All (); }
-		public static void ClipLength (string clip, float seconds) { Assets.Get<AnimationClip> (clip).length = seconds; Assets.Get<AudioClip> (clip).length = seconds; }
 		public static IList<GUIRecord> ScreenRecord () { return lastGui.AsReadOnly (); }
 		public static List<string> TakeLog () { List<string> l = new List<string> (log); log.Clear (); return l; }
 		public static void Log (string line) { log.Add (line); }
@@ -85,7 +83,7 @@ namespace UnityEngine
 		internal static AsyncOperation LoadAsync (string name) { asyncLoad = new AsyncOperation { level = name }; return asyncLoad; }
 		internal static void Sound (string clip, AudioSource source)
 		{
-			Log ("sound: " + clip + (AudioListener.volume == 0 || (source != null && source.mute) ? " (muted)" : ""));
+			Log ("sound: " + clip + (AudioListener.volume == 0 ? " (muted)" : ""));
 		}
 		internal static bool TapInside (Rect r)
 		{
@@ -197,9 +195,9 @@ namespace UnityEngine
 
 		// ---- Invoke and coroutines ----
 
-		internal static void AddInvoke (MonoBehaviour m, string method, float time, float rate)
+		internal static void AddInvoke (MonoBehaviour m, string method, float time)
 		{
-			invokes.Add (new Invocation { target = m, method = method, due = Time.time + time, rate = rate });
+			invokes.Add (new Invocation { target = m, method = method, due = Time.time + time });
 		}
 		internal static void CancelInvokes (MonoBehaviour m, string method)
 		{
@@ -211,7 +209,7 @@ namespace UnityEngine
 				if (!invokes.Contains (i) || i.due > Time.time + 1e-5f) continue;
 				if (i.target.destroyed) { invokes.Remove (i); continue; }
 				if (!i.target.gameObject.activeInHierarchy) continue;
-				if (i.rate > 0) i.due += i.rate; else invokes.Remove (i);
+				invokes.Remove (i);
 				Call (i.target, i.method, null, false);
 			}
 		}
@@ -223,10 +221,6 @@ namespace UnityEngine
 			coroutines.Add (c);
 			Resume (c);
 			return c;
-		}
-		internal static void StopCoroutines (MonoBehaviour m, string method)
-		{
-			coroutines.RemoveAll (c => c.owner == m && c.method == method);
 		}
 		static bool Waiting (Coroutine c)
 		{

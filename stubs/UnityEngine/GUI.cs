@@ -15,21 +15,14 @@ namespace UnityEngine
 	public class GUIStyle
 	{
 		public string name = "";
-		public GUIStyleState normal = new GUIStyleState (), hover = new GUIStyleState (), active = new GUIStyleState ();
+		public GUIStyleState normal = new GUIStyleState ();
 		public int fontSize;
 		public FontStyle fontStyle;
-		public Font font;
-		public GUIStyle () { }
-		public GUIStyle (GUIStyle other)
-		{
-			name = other.name; fontSize = other.fontSize; fontStyle = other.fontStyle; font = other.font;
-			normal.background = other.normal.background; normal.textColor = other.normal.textColor;
-		}
 	}
 
 	public class GUISkin : Object
 	{
-		public GUIStyle button = new GUIStyle { name = "button" }, label = new GUIStyle { name = "label" }, box = new GUIStyle { name = "box" };
+		public GUIStyle button = new GUIStyle { name = "button" }, label = new GUIStyle { name = "label" };
 		public GUIStyle[] customStyles = new GUIStyle[0];
 		internal static GUISkin Placeholder (string name)
 		{
@@ -39,14 +32,12 @@ namespace UnityEngine
 		}
 	}
 
-	public class GUIContent
+	internal class GUIContent
 	{
 		public string text = "";
 		public Texture image;
-		public GUIContent () { }
 		public GUIContent (string text) { this.text = text; }
 		public GUIContent (Texture image) { this.image = image; }
-		public GUIContent (string text, Texture image) { this.text = text; this.image = image; }
 	}
 
 	// One recorded GUI call of the last frame.
@@ -71,12 +62,11 @@ namespace UnityEngine
 		static GUISkin defaultSkin = new GUISkin { name = "default" };
 		public static int depth;
 		public static GUISkin skin { get { return defaultSkin; } set { defaultSkin = value ?? new GUISkin { name = "default" }; } }
-		public static Color color = Color.white;
 
 		internal static void BeginFrame () { groups.Clear (); depth = 0; }
 		static Rect Screen (Rect r)
 		{
-			Vector2 o = groups.Count > 0 ? groups.Peek () : Vector2.zero;
+			Vector2 o = groups.Count > 0 ? groups.Peek () : new Vector2 (0, 0);
 			return new Rect (r.x + o.x, r.y + o.y, r.width, r.height);
 		}
 		static void Record (string kind, Rect r, string text, GUIStyle style, Texture tex)
@@ -95,8 +85,7 @@ namespace UnityEngine
 		public static bool Button (Rect r, Texture image) { return Button (r, new GUIContent (image), skin.button); }
 		public static bool Button (Rect r, string text, GUIStyle style) { return Button (r, new GUIContent (text), style); }
 		public static bool Button (Rect r, Texture image, GUIStyle style) { return Button (r, new GUIContent (image), style); }
-		public static bool Button (Rect r, GUIContent content) { return Button (r, content, skin.button); }
-		public static bool Button (Rect r, GUIContent content, GUIStyle style)
+		static bool Button (Rect r, GUIContent content, GUIStyle style)
 		{
 			Record ("button", r, content.text, style, content.image);
 			return Engine.TapInside (Screen (r));
@@ -106,11 +95,8 @@ namespace UnityEngine
 		public static void Label (Rect r, Texture image) { Label (r, new GUIContent (image), skin.label); }
 		public static void Label (Rect r, string text, GUIStyle style) { Label (r, new GUIContent (text), style); }
 		public static void Label (Rect r, Texture image, GUIStyle style) { Label (r, new GUIContent (image), style); }
-		public static void Label (Rect r, GUIContent content, GUIStyle style) { Record ("label", r, content.text, style, content.image); }
+		static void Label (Rect r, GUIContent content, GUIStyle style) { Record ("label", r, content.text, style, content.image); }
 
-		public static void Box (Rect r, string text) { Record ("box", r, text, skin.box, null); }
-		public static void Box (Rect r, Texture image) { Record ("box", r, null, skin.box, image); }
-		public static void Box (Rect r, string text, GUIStyle style) { Record ("box", r, text, style, null); }
 
 		public static void DrawTexture (Rect r, Texture image) { Record ("texture", r, null, null, image); }
 		public static void DrawTexture (Rect r, Texture image, ScaleMode mode) { DrawTexture (r, image); }

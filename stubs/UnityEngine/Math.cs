@@ -7,7 +7,6 @@ namespace UnityEngine
 	{
 		public float x, y;
 		public Vector2 (float x, float y) { this.x = x; this.y = y; }
-		public static Vector2 zero { get { return new Vector2 (0, 0); } }
 		public float magnitude { get { return (float)Math.Sqrt (x * x + y * y); } }
 		public static Vector2 operator + (Vector2 a, Vector2 b) { return new Vector2 (a.x + b.x, a.y + b.y); }
 		public static Vector2 operator - (Vector2 a, Vector2 b) { return new Vector2 (a.x - b.x, a.y - b.y); }
@@ -21,7 +20,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3 (float x, float y) { this.x = x; this.y = y; z = 0; }
 		public float this [int i] {
 			get { return i == 0 ? x : i == 1 ? y : z; }
 			set { if (i == 0) x = value; else if (i == 1) y = value; else z = value; }
@@ -31,7 +29,6 @@ namespace UnityEngine
 		public static Vector3 forward { get { return new Vector3 (0, 0, 1); } }
 		public static Vector3 back { get { return new Vector3 (0, 0, -1); } }
 		public static Vector3 up { get { return new Vector3 (0, 1, 0); } }
-		public static Vector3 down { get { return new Vector3 (0, -1, 0); } }
 		public static Vector3 left { get { return new Vector3 (-1, 0, 0); } }
 		public static Vector3 right { get { return new Vector3 (1, 0, 0); } }
 		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
@@ -74,7 +71,6 @@ namespace UnityEngine
 			float h = degrees * Mathf.Deg2Rad * 0.5f, s = (float)Math.Sin (h);
 			return new Quaternion (axis.x * s, axis.y * s, axis.z * s, (float)Math.Cos (h));
 		}
-		public static Quaternion AngleAxis (float angle, Vector3 axis) { return Axis (axis.normalized, angle); }
 		// Unity's order: z, then x, then y.
 		public static Quaternion Euler (float x, float y, float z)
 		{
@@ -196,18 +192,11 @@ namespace UnityEngine
 		public static int Min (int a, int b) { return Math.Min (a, b); }
 		public static float Max (float a, float b) { return Math.Max (a, b); }
 		public static int Max (int a, int b) { return Math.Max (a, b); }
-		public static float Sin (float f) { return (float)Math.Sin (f); }
-		public static float Cos (float f) { return (float)Math.Cos (f); }
-		public static float Sqrt (float f) { return (float)Math.Sqrt (f); }
 		public static float Floor (float f) { return (float)Math.Floor (f); }
-		public static int FloorToInt (float f) { return (int)Math.Floor (f); }
-		public static float Round (float f) { return (float)Math.Round (f); }
-		public static int RoundToInt (float f) { return (int)Math.Round (f); }
 		public static float Sign (float f) { return f >= 0 ? 1f : -1f; }
 		public static float Clamp (float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 		public static int Clamp (int v, int min, int max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01 (float v) { return Clamp (v, 0, 1); }
-		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01 (t); }
 		public static float Repeat (float t, float length) { return t - Floor (t / length) * length; }
 		public static float DeltaAngle (float current, float target)
 		{
@@ -268,7 +257,6 @@ namespace UnityEngine
 		public static float Range (float min, float max) { return min + (float)rng.NextDouble () * (max - min); }
 		// As in Unity, the int overload leaves out max.
 		public static int Range (int min, int max) { return max <= min ? min : rng.Next (min, max); }
-		public static float value { get { return (float)rng.NextDouble (); } }
 		internal static void Seed (int seed) { rng = new System.Random (seed); }
 	}
 }

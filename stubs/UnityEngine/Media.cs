@@ -12,13 +12,11 @@ namespace UnityEngine
 
 	public class Texture : Object { }
 	public class Texture2D : Texture { }
-	public class Font : Object { }
 	public class AudioClip : Object { public float length = 1; }
 	public class AnimationClip : Object { public float length = 1; }
 	public class Material : Object
 	{
 		public Texture mainTexture;
-		public Color color = Color.white;
 	}
 
 	// Blank, named placeholders, the same one for a name each time.
@@ -56,7 +54,6 @@ namespace UnityEngine
 				else if (t == typeof(AudioClip)) v = Get<AudioClip> (f.Name);
 				else if (t == typeof(AnimationClip)) v = Get<AnimationClip> (f.Name);
 				else if (t == typeof(Material)) v = Get<Material> (f.Name);
-				else if (t == typeof(Font)) v = Get<Font> (f.Name);
 				else if (t == typeof(GUIStyle)) v = new GUIStyle { name = f.Name };
 				else if (t == typeof(GUISkin)) v = GUISkin.Placeholder (f.Name);
 				if (v != null) f.SetValue (c, v);
@@ -81,40 +78,31 @@ namespace UnityEngine
 		internal override void CopyTo (Component c)
 		{
 			((Renderer)c).enabled = enabled;
-			if (materialValue != null) ((Renderer)c).material = new Material { name = materialValue.name, mainTexture = materialValue.mainTexture, color = materialValue.color };
+			if (materialValue != null) ((Renderer)c).material = new Material { name = materialValue.name, mainTexture = materialValue.mainTexture };
 		}
 	}
 
 	public class TextMesh : Component
 	{
 		public string text = "";
-		public Color color = Color.white;
-		internal override void CopyTo (Component c) { ((TextMesh)c).text = text; ((TextMesh)c).color = color; }
+		internal override void CopyTo (Component c) { ((TextMesh)c).text = text; }
 	}
 
 	public class GUITexture : Behaviour
 	{
 		public Texture texture;
-		public Color color = Color.white;
 		internal override void CopyTo (Component c) { ((GUITexture)c).texture = texture; }
 	}
 
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60;
-		public static Camera main {
-			get {
-				GameObject g = GameObject.FindGameObjectWithTag ("MainCamera");
-				return g == null ? null : g.camera;
-			}
-		}
 	}
 
 	public class AnimationState
 	{
 		public string name;
 		public int layer;
-		public float speed = 1, time, weight = 1;
+		public float speed = 1, time;
 		public WrapMode wrapMode;
 		internal bool playing;
 		internal Animation owner;
@@ -132,7 +120,6 @@ namespace UnityEngine
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState> ();
 		public WrapMode wrapMode;
 		public AnimationClip clip;
-		public bool playAutomatically = true;
 
 		public AnimationState this [string name] {
 			get {
@@ -158,8 +145,6 @@ namespace UnityEngine
 		public void CrossFade (string name) { Play (name); }
 		public void CrossFade (string name, float fadeLength) { Play (name); }
 		public void CrossFade (string name, float fadeLength, PlayMode mode) { Play (name, mode); }
-		public void Stop () { foreach (AnimationState s in states.Values) { s.playing = false; s.time = 0; } }
-		public void Stop (string name) { this [name].playing = false; this [name].time = 0; }
 		public bool IsPlaying (string name) { AnimationState s; return states.TryGetValue (name, out s) && s.Running (); }
 		public bool isPlaying { get { foreach (AnimationState s in states.Values) if (s.Running ()) return true; return false; } }
 		internal string Playing ()
@@ -176,14 +161,14 @@ namespace UnityEngine
 					if (!s.Running ()) s.playing = false;
 				}
 		}
-		internal override void OnAdded () { if (playAutomatically && clip != null) Play (); }
+		internal override void OnAdded () { if (clip != null) Play (); }
 		internal override void CopyTo (Component c) { Animation a = (Animation)c; a.wrapMode = wrapMode; a.clip = clip; }
 	}
 
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool loop, mute, playOnAwake = true;
+		public bool loop, playOnAwake = true;
 		public float volume = 1, pitch = 1;
 		float endsAt = -1;
 		public bool isPlaying { get { return endsAt >= 0 && (loop || Time.time < endsAt); } }
@@ -202,7 +187,7 @@ namespace UnityEngine
 		internal override void CopyTo (Component c)
 		{
 			AudioSource a = (AudioSource)c;
-			a.clip = clip; a.loop = loop; a.mute = mute; a.playOnAwake = playOnAwake; a.volume = volume; a.pitch = pitch;
+			a.clip = clip; a.loop = loop; a.playOnAwake = playOnAwake; a.volume = volume; a.pitch = pitch;
 		}
 	}
 

@@ -26,7 +26,6 @@ namespace UnityEngine
 		public static Object Instantiate (Object original) { return Cloner.Clone (original, null, null); }
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) { return Cloner.Clone (original, position, rotation); }
 		public static void Destroy (Object obj) { Engine.DestroyLater (obj, 0); }
-		public static void Destroy (Object obj, float t) { Engine.DestroyLater (obj, t); }
 	}
 
 	public class Component : Object
@@ -40,8 +39,6 @@ namespace UnityEngine
 		public bool active { get { return go.active; } set { go.active = value; } }
 		public T GetComponent<T> () where T : Component { return go.GetComponent<T> (); }
 		public Component GetComponent (Type t) { return go.GetComponent (t); }
-		public Component GetComponent (string t) { return go.GetComponent (t); }
-		public void SendMessage (string method, object value = null) { go.SendMessage (method, value); }
 		public Rigidbody rigidbody { get { return go.rigidbody; } }
 		public Animation animation { get { return go.animation; } }
 		public AudioSource audio { get { return go.audio; } }
@@ -60,8 +57,7 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		public void Invoke (string method, float time) { Engine.AddInvoke (this, method, time, -1); }
-		public void InvokeRepeating (string method, float time, float rate) { Engine.AddInvoke (this, method, time, rate); }
+		public void Invoke (string method, float time) { Engine.AddInvoke (this, method, time); }
 		public void CancelInvoke () { Engine.CancelInvokes (this, null); }
 		public void CancelInvoke (string method) { Engine.CancelInvokes (this, method); }
 		public Coroutine StartCoroutine (IEnumerator routine) { return Engine.StartCoroutine (this, routine, null); }
@@ -69,7 +65,6 @@ namespace UnityEngine
 		{
 			return Engine.StartCoroutine (this, (IEnumerator)Engine.Call (this, method, null, true), method);
 		}
-		public void StopCoroutine (string method) { Engine.StopCoroutines (this, method); }
 		public static void print (object message) { Debug.Log (message); }
 	}
 
@@ -100,7 +95,6 @@ namespace UnityEngine
 			Engine.Register (this);
 		}
 
-		public bool activeSelf { get { return activeSelfValue; } }
 		public bool activeInHierarchy {
 			get { return activeSelfValue && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
@@ -129,12 +123,6 @@ namespace UnityEngine
 				if (!c.destroyed && type.IsInstanceOfType (c)) return c;
 			return null;
 		}
-		public Component GetComponent (string type)
-		{
-			foreach (Component c in components)
-				if (!c.destroyed && c.GetType ().Name == type) return c;
-			return null;
-		}
 		internal IEnumerable<Component> All () { return components.ToArray (); }
 
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody> (); } }
@@ -144,13 +132,6 @@ namespace UnityEngine
 		public Collider collider { get { return GetComponent<Collider> (); } }
 		public GUITexture guiTexture { get { return GetComponent<GUITexture> (); } }
 		public Camera camera { get { return GetComponent<Camera> (); } }
-
-		public void SendMessage (string method, object value = null)
-		{
-			foreach (Component c in All ())
-				if (c is MonoBehaviour && !c.destroyed)
-					Engine.Call ((MonoBehaviour)c, method, value == null ? null : new object[] { value }, false);
-		}
 
 		// Active scene objects only; a name with '/' is a path from a root object.
 		public static GameObject Find (string name)

@@ -17,14 +17,12 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity, angularVelocity, centerOfMass;
-		public float mass = 1, drag, angularDrag = 0.05f;
-		public bool isKinematic, useGravity = true;
+		public float mass = 1, drag;
 		public RigidbodyConstraints constraints;
 
 		public void AddForce (Vector3 force) { AddForce (force, ForceMode.Force); }
 		public void AddForce (Vector3 force, ForceMode mode)
 		{
-			if (isKinematic) return;
 			float dt = Time.fixedDeltaTime;
 			switch (mode) {
 			case ForceMode.Force: velocity += force / mass * dt; break;
@@ -37,9 +35,7 @@ namespace UnityEngine
 
 		internal void Step (float dt)
 		{
-			if (isKinematic) return;
 			velocity *= Mathf.Clamp01 (1 - drag * dt);
-			angularVelocity *= Mathf.Clamp01 (1 - angularDrag * dt);
 			Vector3 v = velocity;
 			if ((constraints & RigidbodyConstraints.FreezePositionX) != 0) v.x = 0;
 			if ((constraints & RigidbodyConstraints.FreezePositionY) != 0) v.y = 0;
@@ -55,7 +51,7 @@ namespace UnityEngine
 		{
 			Rigidbody r = (Rigidbody)c;
 			r.velocity = velocity; r.angularVelocity = angularVelocity; r.mass = mass; r.drag = drag;
-			r.isKinematic = isKinematic; r.useGravity = useGravity; r.constraints = constraints;
+			r.constraints = constraints;
 		}
 	}
 
@@ -101,7 +97,7 @@ namespace UnityEngine
 	public class WheelCollider : Collider
 	{
 		public Vector3 center = Vector3.zero;
-		public float radius = 0.2f, motorTorque, brakeTorque, steerAngle;
+		public float radius = 0.2f, motorTorque;
 		internal override Vector3 LocalCenter { get { return center; } }
 		internal override Vector3 LocalSize { get { return Vector3.one * (radius * 2); } }
 		public float rpm {
@@ -115,7 +111,7 @@ namespace UnityEngine
 	public struct ContactPoint
 	{
 		public Vector3 point, normal;
-		public Collider thisCollider, otherCollider;
+		public Collider thisCollider;
 	}
 
 	public class Collision
@@ -125,7 +121,6 @@ namespace UnityEngine
 		public GameObject gameObject { get { return collider.gameObject; } }
 		public Transform transform { get { return collider.transform; } }
 		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
-		public Vector3 relativeVelocity { get; internal set; }
 	}
 
 	public struct RaycastHit
@@ -136,12 +131,6 @@ namespace UnityEngine
 		public Vector3 normal { get; internal set; }
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
 		public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
-	}
-
-	public struct Ray
-	{
-		public Vector3 origin, direction;
-		public Ray (Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
 	}
 
 	public struct LayerMask
@@ -210,10 +199,8 @@ namespace UnityEngine
 		static Collision Hit (Collider self, Collider other)
 		{
 			Vector3 p = (self.transform.position + other.transform.position) * 0.5f;
-			ContactPoint cp = new ContactPoint { point = p, normal = (self.transform.position - other.transform.position).normalized, thisCollider = self, otherCollider = other };
-			Rigidbody rs = self.attachedRigidbody, ro = other.attachedRigidbody;
-			Vector3 rv = (rs == null ? Vector3.zero : rs.velocity) - (ro == null ? Vector3.zero : ro.velocity);
-			return new Collision { collider = other, contacts = new ContactPoint[] { cp }, relativeVelocity = rv };
+			ContactPoint cp = new ContactPoint { point = p, normal = (self.transform.position - other.transform.position).normalized, thisCollider = self };
+			return new Collision { collider = other, contacts = new ContactPoint[] { cp } };
 		}
 		// To the collider's object, and to its rigidbody's object where that is another, as Unity does.
 		static void Message (Collider self, string method, object arg)
@@ -230,20 +217,12 @@ namespace UnityEngine
 					Engine.Call ((MonoBehaviour)c, method, new object[] { arg }, false);
 		}
 
-		public static bool Raycast (Vector3 origin, Vector3 direction)
-		{
-			RaycastHit h;
-			return Raycast (origin, direction, out h, Mathf.Infinity);
-		}
 		public static bool Raycast (Vector3 origin, Vector3 direction, float distance)
 		{
 			RaycastHit h;
 			return Raycast (origin, direction, out h, distance);
 		}
-		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hit) { return Raycast (origin, direction, out hit, Mathf.Infinity); }
 		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hit, float distance, int layerMask) { return Raycast (origin, direction, out hit, distance); }
-		public static bool Raycast (Ray ray, out RaycastHit hit, float distance) { return Raycast (ray.origin, ray.direction, out hit, distance); }
-		public static bool Raycast (Ray ray, out RaycastHit hit) { return Raycast (ray.origin, ray.direction, out hit, Mathf.Infinity); }
 
 		// The nearest collider the ray enters within distance; colliders the ray starts inside are ignored.
 		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hit, float distance)

@@ -8,28 +8,23 @@ namespace UnityEngine
 {
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 	public enum KeyCode { None, Escape, Space, Return, LeftArrow, RightArrow, UpArrow, DownArrow }
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
 	public struct Touch
 	{
-		public int fingerId { get; internal set; }
 		public Vector2 position { get; internal set; }
-		public Vector2 deltaPosition { get; internal set; }
 		public TouchPhase phase { get; internal set; }
-		public int tapCount { get; internal set; }
 	}
 
 	public static class Input
 	{
 		internal static Touch[] current = new Touch[0];
-		internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode> (), keysHeld = new HashSet<KeyCode> ();
+		internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode> ();
 		internal static readonly Dictionary<string, float> axes = new Dictionary<string, float> ();
 		public static Vector3 acceleration { get; internal set; }
 		public static int touchCount { get { return current.Length; } }
 		public static Touch[] touches { get { return (Touch[])current.Clone (); } }
 		public static Touch GetTouch (int i) { return current [i]; }
 		public static bool GetKeyDown (KeyCode k) { return keysDown.Contains (k); }
-		public static bool GetKey (KeyCode k) { return keysHeld.Contains (k) || keysDown.Contains (k); }
 		public static float GetAxis (string name) { float v; return axes.TryGetValue (name, out v) ? v : 0; }
 		public static float GetAxisRaw (string name) { return Math.Sign (GetAxis (name)); }
 	}
@@ -70,9 +65,7 @@ namespace UnityEngine
 		public static void LoadLevel (string name) { Engine.RequestLoad (name); }
 		public static void LoadLevel (int index) { Engine.RequestLoad (Engine.SceneName (index)); }
 		public static AsyncOperation LoadLevelAsync (string name) { return Engine.LoadAsync (name); }
-		public static AsyncOperation LoadLevelAsync (int index) { return Engine.LoadAsync (Engine.SceneName (index)); }
 		public static void OpenURL (string url) { Engine.Log ("url: " + url); }
-		public static void Quit () { Engine.Log ("quit"); }
 	}
 
 	public static class Debug
@@ -80,8 +73,6 @@ namespace UnityEngine
 		public static void Log (object message) { Engine.Log ("debug: " + message); }
 		public static void DrawRay (Vector3 start, Vector3 dir) { }
 		public static void DrawRay (Vector3 start, Vector3 dir, Color color) { }
-		public static void DrawLine (Vector3 start, Vector3 end) { }
-		public static void DrawLine (Vector3 start, Vector3 end, Color color) { }
 	}
 
 	// Kept in a file (the PLAYERPREFS environment variable, else playerprefs.txt) so progress lasts between runs.
@@ -107,7 +98,6 @@ namespace UnityEngine
 		internal static IDictionary<string, string> All () { return Values (); }
 
 		public static void SetInt (string key, int v) { Values () [key] = "i:" + v; dirty = true; }
-		public static void SetFloat (string key, float v) { Values () [key] = "f:" + v.ToString (CultureInfo.InvariantCulture); dirty = true; }
 		public static void SetString (string key, string v) { Values () [key] = "s:" + v.Replace ("\n", " "); dirty = true; }
 		public static int GetInt (string key) { return GetInt (key, 0); }
 		public static int GetInt (string key, int def)
@@ -115,21 +105,12 @@ namespace UnityEngine
 			string v;
 			return Values ().TryGetValue (key, out v) && v.StartsWith ("i:") ? int.Parse (v.Substring (2)) : def;
 		}
-		public static float GetFloat (string key) { return GetFloat (key, 0); }
-		public static float GetFloat (string key, float def)
-		{
-			string v;
-			return Values ().TryGetValue (key, out v) && v.StartsWith ("f:") ? float.Parse (v.Substring (2), CultureInfo.InvariantCulture) : def;
-		}
 		public static string GetString (string key) { return GetString (key, ""); }
 		public static string GetString (string key, string def)
 		{
 			string v;
 			return Values ().TryGetValue (key, out v) && v.StartsWith ("s:") ? v.Substring (2) : def;
 		}
-		public static bool HasKey (string key) { return Values ().ContainsKey (key); }
-		public static void DeleteKey (string key) { Values ().Remove (key); Save (); }
-		public static void DeleteAll () { Values ().Clear (); Save (); }
 		internal static void Flush () { if (dirty) Save (); }
 		public static void Save ()
 		{

@@ -32,7 +32,6 @@ namespace UnityEngine
 			if (value != null) value.children.Add (this);
 		}
 		public Transform root { get { return parentValue == null ? this : parentValue.root; } }
-		public int childCount { get { return children.Count; } }
 		public Transform GetChild (int i) { return children [i]; }
 		public IEnumerator GetEnumerator () { return children.ToArray ().GetEnumerator (); }
 

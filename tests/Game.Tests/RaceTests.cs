@@ -66,6 +66,27 @@ public class RaceTests
 	}
 
 	[Fact]
+	public void OpponentsAttackTheRacerAndTheThirdHitCrashesHisBike ()
+	{
+		Race (1);
+		Engine.Frames (5);
+		GameObject rival = GameObject.Find ("opponent3");
+		tallguyControls control = Player.GetComponent<tallguyControls> ();
+		for (int i = 0; i < 20 && !control.crash; i++) {
+			Player.transform.position = new Vector3 (rival.transform.position.x - 8, 0, rival.transform.position.z);
+			Engine.Frames (2);
+			Player.transform.position = new Vector3 (rival.transform.position.x - 2.4f, 0, rival.transform.position.z);
+			Engine.Frames (10);
+		}
+		Assert.True (control.crash);
+		Assert.Equal (3, tallguyControls.attackCount);
+		Assert.True (Player.GetComponent<collision> ().crashedBike);
+		Engine.Frames (100);
+		Assert.False (control.crash);
+		Play.NoExceptions ();
+	}
+
+	[Fact]
 	public void FinishingAheadOfLastClearsTheLevelAndNextRacesOneOpponentFewer ()
 	{
 		Race (1);
