@@ -442,6 +442,8 @@ public static class Scenes
 		lapComplete.collider.isTrigger = true;
 		Set (tracks, "lapComplete", lapComplete);
 		Wire (tracks);
+		// The road the wheels touch (controlsofPlayer looks for it under the bike).
+		Box ("road", null, new Vector3 (2.458419f, -1.4f, 6000), new Vector3 (40, 1, 14000));
 	}
 
 	// sceneNewPlayer: newEnvPlayercontrol's race, as far as its code goes. No script of the game drives

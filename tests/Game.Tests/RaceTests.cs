@@ -152,6 +152,7 @@ public class HarleyRaceTests
 		Assert.Equal (4, GameObject.Find ("graphics").GetComponent<styleGui> ().totalOpp);
 		Engine.Frames (100);
 		Assert.True (Player.rigidbody.velocity.z > 50);
+		Assert.True (Player.GetComponent<controlsofPlayer> ().groundHit);
 		Engine.Tilt (1);
 		Engine.Frames (30);
 		Assert.True (Player.transform.position.x > 4);

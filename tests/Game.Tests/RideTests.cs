@@ -61,6 +61,8 @@ public class RideTests
 		Engine.Tilt (1);
 		Engine.Frames (60);
 		Assert.InRange (Rider.transform.position.x, 5f, 6f);
+		Engine.Frames (200);
+		Assert.Contains (Engine.Objects (), g => g.name == "whictecar(Clone)" && g.transform.position.z > Rider.transform.position.z);
 		Engine.Tilt (-1);
 		Engine.Frames (100);
 		Assert.InRange (Rider.transform.position.x, -0.2f, 0.6f);
@@ -105,6 +107,7 @@ public class RideTests
 		Engine.Frames (60);
 		Assert.Equal (3, Rider.attackCount);
 		Assert.Equal (0, Rider.newCount);
+		Assert.Equal ("health0", GameObject.Find ("graphics").guiTexture.texture.name);
 		Assert.Contains ("sound: collectsound", Engine.TakeLog ());
 		boostercollision.boostCount = 0;
 		Ahead ("pickups", 1, Rider.transform.position.x);
