@@ -6,7 +6,7 @@ using Xunit;
 public class HeavyRideTests
 {
 	static endlessTallguyControl Rider { get { return GameObject.FindGameObjectWithTag ("Player").GetComponent<endlessTallguyControl> (); } }
-	static GameObject traffic;
+	static GameObject traffic, pickups;
 
 	static void Ride (string scene = "heavybikeGame", int levels = 0, int mission = 0)
 	{
@@ -18,7 +18,8 @@ public class HeavyRideTests
 		Engine.Frames (3);
 		traffic = GameObject.Find ("traffic");
 		traffic.SetActive (false);
-		GameObject.Find ("pickups").SetActive (false);
+		pickups = GameObject.Find ("pickups");
+		pickups.SetActive (false);
 		Play.Press ("arrow");
 		Engine.Frames (20);
 	}
@@ -51,6 +52,11 @@ public class HeavyRideTests
 		Assert.True (Rider.transform.position.z > z + 40);
 		Assert.True (endlessTallguyControl.distance > 40);
 		Assert.True (Play.Shows ("booststyle"));
+		Object.Instantiate (pickups.GetComponent<playerHealthPick> ().Pickup [1], Rider.transform.position + new Vector3 (0, 1.2f, 30), Quaternion.identity);
+		Engine.Frames (40);
+		Assert.True (Rider.boostbool);
+		Engine.Frames (200);
+		Assert.False (Rider.boostbool);
 		Engine.Tilt (1);
 		Engine.Frames (60);
 		Assert.InRange (Rider.transform.position.x, 5f, 5.6f);

@@ -1,10 +1,10 @@
 using UnityEngine;
 
-// On an opponent: the player's kicks and punches that land on it; the third crashes it.
-public class attackedByOthers : MonoBehaviour {
+// On an opponent of the endless rides: attacked as a race opponent is; the third hit crashes its rider
+// (child 0), and it rides again once opponentMovement has sent it back and brought it to the player.
+public class attackedByOthers : attacked {
 
 	public bool isCrashed;
-	int count, touching;
 	bool sentBack;
 	Transform player;
 
@@ -13,36 +13,14 @@ public class attackedByOthers : MonoBehaviour {
 		player = GameObject.FindGameObjectWithTag("Player").transform;
 	}
 
-	// The player's attack colliders (tag attack) are on only while the player attacks;
-	// an attack lands once, however many of this rider's colliders it touches.
-	void OnCollisionEnter (Collision col)
+	protected override void Crash ()
 	{
-		if(col.gameObject.tag.Equals("attack") && col.transform.IsChildOf(player) && touching++ == 0 && !isCrashed && Landed() >= 3)
-		{
-			isCrashed = true;
-			Crash();
-		}
-	}
-
-	void OnCollisionExit (Collision col)
-	{
-		if(col.gameObject.tag.Equals("attack") && col.transform.IsChildOf(player))
-			touching--;
-	}
-
-	int Landed ()
-	{
-		return ++count;
-	}
-
-	void Crash ()
-	{
+		isCrashed = true;
 		Opponentendless rider = transform.GetChild(0).GetComponent<Opponentendless>();
 		rider.crashed = true;
 		rider.animation.Play("death", PlayMode.StopAll);
 	}
 
-	// opponentMovement sends a crashed opponent back; it rides again once brought back to the player.
 	void Update () 
 	{
 		if(!isCrashed)
