@@ -182,6 +182,16 @@ public static class Scenes
 		return root.transform;
 	}
 
+	// The heavy bike's kicks score through score, the Harley's through scoreOnAttack.
+	static void Scorers (bool heavy, GameObject player, TextMesh scorePop, params Transform[] attacks)
+	{
+		foreach (Transform attack in attacks) {
+			Component scorer = heavy ? (Component)attack.gameObject.AddComponent<score> () : attack.gameObject.AddComponent<scoreOnAttack> ();
+			Set (scorer, "player", player.transform);
+			Set (scorer, "scorePop", scorePop);
+		}
+	}
+
 	static void Set (Component c, string field, object value) { c.GetType ().GetField (field).SetValue (c, value); }
 	static T Get<T> (Component c, string field) { return (T)c.GetType ().GetField (field).GetValue (c); }
 
@@ -260,11 +270,7 @@ public static class Scenes
 		TextMesh scorePop = Engine.Prefab (Make ("scorePop")).AddComponent<TextMesh> ();
 		Set (control, "scorePop", scorePop);
 		Wire (control);
-		foreach (Transform attack in new Transform[] { kick, punch }) {
-			Component scorer = heavy ? (Component)attack.gameObject.AddComponent<score> () : attack.gameObject.AddComponent<scoreOnAttack> ();
-			Set (scorer, "player", player.transform);
-			Set (scorer, "scorePop", scorePop);
-		}
+		Scorers (heavy, player, scorePop, kick, punch);
 
 		trackEndless track = player.AddComponent<trackEndless> ();
 		track.player = player.transform;
@@ -380,11 +386,7 @@ public static class Scenes
 			motion.player = motion.playerRoot = player.transform;
 			Wire (motion);
 		}
-		foreach (Transform attack in new Transform[] { kick, punch }) {
-			Component scorer = heavy ? (Component)attack.gameObject.AddComponent<score> () : attack.gameObject.AddComponent<scoreOnAttack> ();
-			Set (scorer, "player", player.transform);
-			Set (scorer, "scorePop", scorePop);
-		}
+		Scorers (heavy, player, scorePop, kick, punch);
 		MotorCamera follow = cameraObject.AddComponent<MotorCamera> ();
 		follow.player = follow.target = player.transform;
 
