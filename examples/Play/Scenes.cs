@@ -246,12 +246,14 @@ public static class Scenes
 		rightTarget.position = new Vector3 (7.462253f, 0, StartZ);
 		Set (control, "leftTarget", leftTarget);
 		Set (control, "rightTarget", rightTarget);
+		// The places beside the rider ride along, as playerTarget does.
+		leftTarget.gameObject.AddComponent<targetMove> ().player = rightTarget.gameObject.AddComponent<targetMove> ().player = player.transform;
 		Set (control, "cam", cameraObject.camera);
 		MotorCamera follow = cameraObject.AddComponent<MotorCamera> ();
 		follow.player = follow.target = player.transform;
 		Set (control, "maincam", follow);
 		GameObject raceSound = Make ("raceSound", player);
-		Music (raceSound, "raceSnd");
+		Music (raceSound, "raceSnd").playOnAwake = true;
 		raceSound.SetActive (false);
 		Set (control, "raceSound", raceSound);
 		if (Application.loadedLevelName == "knockout" || Application.loadedLevelName == "heavybikeGameNew") {
@@ -366,7 +368,7 @@ public static class Scenes
 		if (heavy) Set (control, "rearWheel1", rear.AddComponent<WheelCollider> ());
 		rear.AddComponent<WheelSkidmarks> ().enabled = false;
 		GameObject raceSound = Make ("raceSound", player);
-		Music (raceSound, "raceSnd");
+		Music (raceSound, "raceSnd").playOnAwake = true;
 		Set (control, "raceSound", raceSound);
 		Set (control, "smoke", Engine.Prefab (Make ("smoke")));
 		Wire (control);

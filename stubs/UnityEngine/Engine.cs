@@ -127,10 +127,12 @@ namespace UnityEngine
 		}
 		internal static void AwakeComponent (Component c)
 		{
-			if (building || c.awoken || c.go.prefab) return;
+			if (building || c.go.prefab) return;
+			// As in Unity, a source that plays on awake plays each time its object is switched on.
+			if (c is AudioSource && ((AudioSource)c).playOnAwake) ((AudioSource)c).Play ();
+			if (c.awoken) return;
 			c.awoken = true;
 			if (c is MonoBehaviour) Call ((MonoBehaviour)c, "Awake", null, false);
-			else if (c is AudioSource && ((AudioSource)c).playOnAwake) ((AudioSource)c).Play ();
 			else if (c is Animation) c.OnAdded ();
 		}
 

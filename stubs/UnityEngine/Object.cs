@@ -101,8 +101,9 @@ namespace UnityEngine
 		public bool active { get { return activeInHierarchy; } set { SetActive (value); } }
 		public void SetActive (bool value)
 		{
+			bool was = activeInHierarchy;
 			activeSelfValue = value;
-			if (value) Engine.AwakeTree (this);
+			if (value && !was) Engine.AwakeTree (this);
 		}
 
 		public T AddComponent<T> () where T : Component { return (T)AddComponent (typeof(T)); }

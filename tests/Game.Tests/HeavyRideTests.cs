@@ -84,7 +84,7 @@ public class HeavyRideTests
 	}
 
 	[Fact]
-	public void KicksScoreThroughScoreAndACrashedOpponentAddsAHundred ()
+	public void KicksScoreThroughScoreAndEachCrashedOpponentAddsAHundred ()
 	{
 		Ride ();
 		endlessTallguyControl.score = 0;
@@ -93,6 +93,9 @@ public class HeavyRideTests
 		Play.Press ("punchstyle");
 		Engine.Frames (60);
 		Assert.Equal (250, endlessTallguyControl.score);
+		Engine.Frames (200);
+		for (int i = 0; i < 3; i++) { Play.Press ("kickstyle"); Engine.Frames (60); }
+		Assert.Equal (500, endlessTallguyControl.score);
 		Play.NoExceptions ();
 	}
 
@@ -139,12 +142,16 @@ public class HeavyRideTests
 	}
 
 	[Fact]
-	public void AHeavyMissionEndsAtTheLapAndNextLoadsTheNextOne ()
+	public void AHeavyMissionScoresItsFirstStuntSoundsItsLapClearAndNextLoadsTheNextOne ()
 	{
 		Ride ("heavybikeGameNew", 0, 3);
+		Play.Press ("stuntstyle");
+		Engine.Frames (80);
+		Assert.Equal (50, endlessTallguyControl.score);
 		RideTo (975);
 		Engine.Frames (150);
 		Assert.Equal ("LevelComplete", endlessmodeGraphics.gameMode);
+		Assert.Contains ("sound: lapClearSound", Engine.TakeLog ());
 		Play.Press ("nextStyle");
 		Assert.Equal ("4", Play.Pref ("Mission"));
 		Assert.Equal ("True", Play.Pref ("LevelcClear"));

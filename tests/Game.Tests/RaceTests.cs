@@ -48,20 +48,22 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void ThreeLandedAttacksCrashAnOpponentAndScore ()
+	public void ThreeLandedAttacksCrashAnOpponentAndScoreEachTime ()
 	{
 		Race (1);
 		Engine.Frames (5);
-		GameObject rival = GameObject.Find ("opponent3");
-		Player.transform.position = rival.transform.position - new Vector3 (2.5f, 0, 0);
 		int start = tallguyControls.score;
-		for (int i = 0; i < 3; i++) {
-			Player.transform.position = new Vector3 (rival.transform.position.x - 2.5f, 0, rival.transform.position.z);
-			Play.Press (i == 1 ? "punchstyle" : "kickstyle");
-			Engine.Frames (60);
+		foreach (string name in new[] { "opponent3", "opponent2" }) {
+			GameObject rival = GameObject.Find (name);
+			for (int i = 0; i < 3; i++) {
+				Player.transform.position = new Vector3 (rival.transform.position.x - 2.5f, 0, rival.transform.position.z);
+				Play.Press (i == 1 ? "punchstyle" : "kickstyle");
+				Engine.Frames (60);
+			}
+			Assert.True (rival.GetComponent<opponentControl> ().crashed);
+			start += 500;
+			Assert.Equal (start, tallguyControls.score);
 		}
-		Assert.True (rival.GetComponent<opponentControl> ().crashed);
-		Assert.Equal (start + 500, tallguyControls.score);
 		Play.NoExceptions ();
 	}
 
@@ -92,6 +94,7 @@ public class RaceTests
 		Race (1);
 		Finish ();
 		Assert.Equal ("LevelComplete", graphicsStyle.gameMode);
+		Assert.Contains ("sound: lapClearSound", Engine.TakeLog ());
 		Play.Press ("nextStyle");
 		Engine.Frames (3);
 		Assert.Equal ("2", Play.Pref ("KnockOutLevel"));
@@ -164,6 +167,18 @@ public class HarleyRaceTests
 		Engine.Frames (3);
 		Assert.Equal ("4", Play.Pref ("KnockOutLevel"));
 		Assert.Equal (2, GameObject.FindGameObjectsWithTag ("Opponent").Length);
+		Play.NoExceptions ();
+	}
+
+	[Fact]
+	public void TheLevelCompleteScreenShowsThePlaceTheLineWasCrossedIn ()
+	{
+		Race (1);
+		Engine.Tilt (1);
+		for (int i = 0; i < 200 && styleGui.gameMode == "Idle"; i++) Engine.Frames (25);
+		Engine.Frames (10);
+		Assert.Equal ("LevelComplete", styleGui.gameMode);
+		Assert.Contains (Engine.ScreenRecord (), r => r.kind == "label" && r.text == "1/6");
 		Play.NoExceptions ();
 	}
 

@@ -58,6 +58,23 @@ public class RideScreenTests
 	}
 
 	[Fact]
+	public void ASecondTimeRideAfterAClearedOneStartsAtItsStartLine ()
+	{
+		Ride ("endlessMode", 1);
+		trackEndless.checkPoints = 2;
+		for (int i = 0; i < 200 && endlessmodeGraphics.gameMode == "Idle"; i++) Engine.Frames (25);
+		Assert.Equal ("LevelComplete", endlessmodeGraphics.gameMode);
+		Play.Press ("menuStyle");
+		Engine.Frames (2);
+		Play.Press ("timeMode");
+		Engine.Frames (20);
+		Assert.True (Play.Shows ("arrow"));
+		Assert.Equal (0, trackEndless.checkPoints);
+		Assert.Equal (50f, Track.timer);
+		Play.NoExceptions ();
+	}
+
+	[Fact]
 	public void WhenTheTimeRunsOutTheGameIsOver ()
 	{
 		Ride ("endlessMode", 1);

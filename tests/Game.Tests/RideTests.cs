@@ -62,6 +62,7 @@ public class RideTests
 		Engine.Frames (60);
 		Assert.InRange (Rider.transform.position.x, 5f, 6f);
 		Engine.Frames (200);
+		Assert.Contains ("sound: raceSnd", Engine.TakeLog ());
 		Assert.Contains (Engine.Objects (), g => g.name == "whictecar(Clone)" && g.transform.position.z > Rider.transform.position.z);
 		Engine.Tilt (-1);
 		Engine.Frames (100);
@@ -137,7 +138,7 @@ public class RideTests
 	}
 
 	[Fact]
-	public void SkippingACrashCostsAHundredAndIsOfferedFromAHundredOn ()
+	public void SkippingACrashCostsAHundredIsOfferedFromAHundredOnAndTheBrawlGoesOn ()
 	{
 		Ride ();
 		Weave ();
@@ -151,6 +152,11 @@ public class RideTests
 		Play.Press ("skipstyle");
 		Assert.Equal (50, endlessmodeControl.score);
 		Assert.False (Rider.crash);
+		Weave ();
+		Weave ();
+		Weave ();
+		Assert.Equal (6, Rider.attackCount);
+		Assert.True (Rider.crash);
 		Play.NoExceptions ();
 	}
 

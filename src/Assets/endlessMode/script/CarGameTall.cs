@@ -96,11 +96,14 @@ public class endlessTallguyControl : MonoBehaviour
 		crash = false;
 		isdead = false;
 		lapcompleted = false;
+		distance = 0;
 		attackOnce = true;
 		punchOnce = true;
 		stuntOnce = true;
 		hitOnce = true;
 		playAnimationOnce = true;
+		scoreOnce = true;
+		playOnce = true;
 		isFire = false;
 		camOn = false;
 		moveBackwords = false;
@@ -599,7 +602,7 @@ void gun2On()
         isAttacking =false;
 
 		punchOnce = true;
-		scoreOnAttack.opponentCrashedonce = true;
+		global::score.opponentCrashedonce = true;
 		playAnimationOnce = true;
 		
 		
@@ -612,7 +615,7 @@ void gun2On()
 					raycastkick.collider.enabled =false;
 		Destroy(raycastkick.rigidbody);
         isAttacking =false;
-		scoreOnAttack.opponentCrashedonce = true;
+		global::score.opponentCrashedonce = true;
 		attackOnce = true;
 		playAnimationOnce = true;
 	}

@@ -115,6 +115,8 @@ public class tallguyControls : MonoBehaviour
 		reverseforce = true;
 		hitOnce = true;
 		playAnimationOnce = true;
+		scoreOnce = true;
+		playOnce = true;
 		isReversing = false;
 		score = 0;
 		cash = 0;
@@ -784,7 +786,7 @@ public class tallguyControls : MonoBehaviour
 		isAttacking = false;
 		punchOnce = true;
 
-		scoreOnAttack.opponentCrashedonce = true;
+		global::score.opponentCrashedonce = true;
 		playAnimationOnce = true;
 	}
 
@@ -799,7 +801,7 @@ public class tallguyControls : MonoBehaviour
 		raycastkick.collider.enabled = false;
 		Destroy(raycastkick.rigidbody);
 		isAttacking = false;
-		scoreOnAttack.opponentCrashedonce = true;
+		global::score.opponentCrashedonce = true;
 		attackOnce = true;
 
 		playAnimationOnce = true;

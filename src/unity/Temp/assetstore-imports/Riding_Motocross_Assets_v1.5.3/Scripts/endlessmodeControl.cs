@@ -247,6 +247,7 @@ public class endlessmodeControl : MonoBehaviour
 		camOn = false;
 		flyover = false;
 		lapcompleted=false;
+		distance = 0;
 		Screen.sleepTimeout = -1;
 		
 		myCounter = 0;
