@@ -217,7 +217,7 @@ public class graphicsStyle : MonoBehaviour {
 					
 				}
 				ispaused=true;
-				showPauseAd = false;
+				showPauseAd = true;
 				Time.timeScale = 0;				
 				GUI.BeginGroup(grpRect);
 				GUI.DrawTexture(pauseDialoguePos,pauseDialogue);
@@ -617,7 +617,7 @@ public class graphicsStyle : MonoBehaviour {
 				
 				
 				
-				if(addtextureRect.Contains(v)){
+				if(addtextureRect.Contains(v) && touch.phase == TouchPhase.Began){
 					if(showPauseAd){
 						Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.stealth.sniper");
 					}else if(showGameoverAd){

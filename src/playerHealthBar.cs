@@ -50,13 +50,13 @@ gameOver = endlessmodeGraphics.gameMode;
 if(levelID==2)
 	{
 		counter = target.transform.GetComponent<endlessTallguyControl>().newCount;
-		playerDeath = tallguyControls.isdead;
+		playerDeath = endlessTallguyControl.isdead;
 		gameOver = endlessmodeGraphics.gameMode;
 	}
 if(levelID==3)
 	{
 		counter = target.transform.GetComponent<endlessmodeControl>().newCount;
-		playerDeath = PlayerControl.isdead;
+		playerDeath = endlessmodeControl.isdead;
 		gameOver = endlessmodeGraphics.gameMode;
 	}
 

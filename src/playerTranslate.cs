@@ -12,13 +12,13 @@ void Update ()
 
          if(endlessmodeControl.startGame &&  endlessmodeControl.isdead==false && childplayer.GetComponent<endlessmodeControl>().crash==false && childplayer.GetComponent<endlessmodeControl>().lapcompleted==false  && endlessmodeGraphics.gameMode.Equals("Idle"))
 	        {
-	       transform.Translate(Vector3.forward * (0.9f));
+	       transform.Translate(Vector3.forward * (45f * Time.deltaTime));
 	       }
 	   
 
 		if(endlessmodeControl.startGame &&  endlessmodeControl.isdead==false && childplayer.GetComponent<endlessmodeControl>().crash==false && childplayer.GetComponent<endlessmodeControl>().lapcompleted==false  && endlessmodeGraphics.gameMode.Equals("Idle") && childplayer.GetComponent<endlessmodeControl>().boostbool==true)
 	        {
-	       	transform.Translate(Vector3.forward * (1.5f));
+	       	transform.Translate(Vector3.forward * (75f * Time.deltaTime));
 	       }
 	}
 

@@ -21,7 +21,7 @@ public static class Program
 			if (line.Length == 0) continue;
 			try {
 				foreach (string output in Run (line)) Console.WriteLine (output);
-			} catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException) {
+			} catch (Exception e) when (e is FormatException || e is OverflowException || e is IndexOutOfRangeException || e is ArgumentException) {
 				Console.WriteLine (Usage);
 			}
 		}

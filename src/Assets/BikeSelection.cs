@@ -944,13 +944,13 @@ public class bikeSelection : MonoBehaviour {
 					}
 					else if(skinCount==9)
 					{
-						skinCount=10;
+						skinCount=1;
 						
 						if(bikeCount == 1){
-								PlayerPrefs.SetInt("harleybikerfat",2);
+								PlayerPrefs.SetInt("harleybikerfat",1);
 								PlayerPrefs.Save();
 							}else if(bikeCount == 2){
-								PlayerPrefs.SetInt("heavybikerslim",2);
+								PlayerPrefs.SetInt("heavybikerslim",1);
 								PlayerPrefs.Save();
 							}
 					}
@@ -976,7 +976,13 @@ public class bikeSelection : MonoBehaviour {
 					if(skinCount==1)
 					{
 						skinCount=9;
-						
+						if(bikeCount == 1){
+								PlayerPrefs.SetInt("harleybikerfat",9);
+								PlayerPrefs.Save();
+							}else if(bikeCount == 2){
+								PlayerPrefs.SetInt("heavybikerslim",9);
+								PlayerPrefs.Save();
+							}
 					}
 					else if(skinCount==2)
 					{
@@ -1140,7 +1146,7 @@ public class bikeSelection : MonoBehaviour {
 					}
 					else if(bikeskinCount==5)
 					{
-						bikeskinCount=6;
+						bikeskinCount=1;
 						
 						if(bikeCount == 1){
 								PlayerPrefs.SetInt("harleybike",1);

@@ -9,7 +9,7 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		const float Frame = 0.02f;
+		static float Frame = 0.02f;
 		static readonly List<GameObject> objects = new List<GameObject> ();
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action> ();
 		static readonly List<string> sceneOrder = new List<string> ();
@@ -40,6 +40,8 @@ namespace UnityEngine
 		// Loads a scene now, as opening it in the editor would.
 		public static void Load (string name) { DoLoad (name); }
 		public static void Frames (int n) { for (int i = 0; i < n; i++) Step (); }
+		// The device's frame rate (50 by default, one physics step a frame).
+		public static void FrameRate (int fps) { Frame = 1f / fps; }
 		// A touch at a GUI point (origin top left): it begins in the next frame, ends in the one after
 		// (where a GUI button under it is clicked), and one more frame shows the outcome.
 		public static void Tap (float x, float y) { Hold (x, y, 2); }

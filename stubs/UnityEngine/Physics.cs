@@ -178,11 +178,14 @@ namespace UnityEngine
 				}
 			foreach ((Collider, Collider) p in now)
 				if (!touching.Contains (p)) Send (p.Item1, p.Item2, true);
+			// As in Unity, a collider that is switched off, deactivated or destroyed while touching sends no exit.
 			foreach ((Collider, Collider) p in touching)
-				if (!now.Contains (p) && !p.Item1.destroyed && !p.Item2.destroyed) Send (p.Item1, p.Item2, false);
+				if (!now.Contains (p) && Live (p.Item1) && Live (p.Item2)) Send (p.Item1, p.Item2, false);
 			touching.Clear ();
 			touching.UnionWith (now);
 		}
+
+		static bool Live (Collider c) { return !c.destroyed && c.enabled && c.gameObject.activeInHierarchy; }
 
 		static void Send (Collider a, Collider b, bool enter)
 		{

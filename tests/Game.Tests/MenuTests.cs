@@ -87,9 +87,9 @@ public class MenuTests
 		Assert.Equal ("biker_t01", Play.Texture ("harley/biker_fat-01"));
 		Assert.Equal ("9", Play.Pref ("harleybikerfat"));
 		Play.Press ("bikerNextBtn");
-		Play.Press ("bikerNextBtn");
 		Assert.Equal ("biker_t03", Play.Texture ("harley/biker_fat-01"));
 		Play.Press ("bikerBackBtn");
+		Assert.Equal ("biker_t01", Play.Texture ("harley/biker_fat-01"));
 		Play.Press ("bikerBackBtn");
 		Assert.Equal ("biker_t04", Play.Texture ("harley/biker_fat-01"));
 		Play.Press ("bikerNextBtn", 2);

@@ -26,6 +26,7 @@ public static class Play
 		MainMenuScript.helpbool = false;
 		Engine.Tilt (0);
 		Engine.Seed (1);
+		Engine.FrameRate (50);
 		Engine.Load (scene);
 		Engine.Frames (3);
 		Engine.TakeLog ();

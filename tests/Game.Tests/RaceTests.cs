@@ -11,6 +11,7 @@ public class RaceTests
 	{
 		Play.Start ("splash");
 		PlayerPrefs.SetInt ("KnockOutLevel", level);
+		PlayerPrefs.SetInt ("cash", 300);
 		Engine.Load ("heavyBikeEnvoirment");
 		Engine.Frames (3);
 		Play.Press ("arrow");
@@ -27,6 +28,7 @@ public class RaceTests
 	{
 		Race (1);
 		Assert.True (tallguyControls.startGame);
+		Assert.Equal (0, tallguyControls.score);
 		Engine.Frames (100);
 		Assert.True (Player.rigidbody.velocity.z > 50);
 		Assert.Contains (Engine.ScreenRecord (), r => r.kind == "label" && r.text == (int)tallguyControls.distance + " m");
@@ -44,6 +46,21 @@ public class RaceTests
 		Assert.Equal ("boost2", boost.booststyle.normal.background.name);
 		Engine.Hold (100, 450, 60);
 		Assert.Equal ("boost1", boost.booststyle.normal.background.name);
+		Play.NoExceptions ();
+	}
+
+	[Fact]
+	public void TheBoostMeterFillsWhileAnotherFingerIsHeldAndStopsWhenTheButtonIsLiftedAtAnyFrameRate ()
+	{
+		Race (1);
+		tallguyboost boost = Player.GetComponent<tallguyboost> ();
+		Engine.Hold (300, 200, 300);
+		Assert.Equal ("boost3", boost.booststyle.normal.background.name);
+		Engine.FrameRate (100);
+		Engine.Hold (100, 450, 61);
+		Engine.Frames (300);
+		Assert.False (tallguyControls.boostbool);
+		Assert.Equal ("boost4", boost.booststyle.normal.background.name);
 		Play.NoExceptions ();
 	}
 
@@ -74,13 +91,16 @@ public class RaceTests
 		Engine.Frames (5);
 		GameObject rival = GameObject.Find ("opponent3");
 		tallguyControls control = Player.GetComponent<tallguyControls> ();
+		bool punched = false;
 		for (int i = 0; i < 20 && !control.crash; i++) {
 			Player.transform.position = new Vector3 (rival.transform.position.x - 8, 0, rival.transform.position.z);
 			Engine.Frames (2);
 			Player.transform.position = new Vector3 (rival.transform.position.x - 2.4f, 0, rival.transform.position.z);
 			Engine.Frames (10);
+			punched |= rival.GetComponent<opponentControl> ().opponent.animation.IsPlaying ("punch");
 		}
 		Assert.True (control.crash);
+		Assert.True (punched);
 		Assert.Equal (3, tallguyControls.attackCount);
 		Assert.True (Player.GetComponent<collision> ().crashedBike);
 		Engine.Frames (100);
@@ -151,6 +171,7 @@ public class HarleyRaceTests
 	public void TheHarleyRacesTheOpponentsTheLevelLeavesAndClearsAheadOfLast ()
 	{
 		Race (3);
+		Assert.Equal (5310.54f, GameObject.Find ("lapComplete").transform.position.z, 2);
 		Assert.Equal (3, GameObject.FindGameObjectsWithTag ("Opponent").Length);
 		Assert.Equal (4, GameObject.Find ("graphics").GetComponent<styleGui> ().totalOpp);
 		Engine.Frames (100);

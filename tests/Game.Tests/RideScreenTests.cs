@@ -43,7 +43,7 @@ public class RideScreenTests
 	[Fact]
 	public void TheFifthCheckpointClearsTheLevelAndUnlocksKnockout ()
 	{
-		Ride ("endlessMode", 1);
+		Ride ("endlessMode", 1, 7);
 		trackEndless.checkPoints = 4;
 		RideTo (-20);
 		Engine.Frames (100);

@@ -71,6 +71,19 @@ public class RideTests
 	}
 
 	[Fact]
+	public void TheRiderAndHisOpponentsRideAsFastAtAnyFrameRate ()
+	{
+		Ride ();
+		Engine.FrameRate (25);
+		Transform opponent = GameObject.Find ("opponentTallguys").transform;
+		float z = Rider.transform.position.z, o = opponent.position.z;
+		Engine.Frames (50);
+		Assert.Equal (90, Rider.transform.position.z - z, 0);
+		Assert.Equal (90, opponent.position.z - o, 0);
+		Play.NoExceptions ();
+	}
+
+	[Fact]
 	public void TheTrackExtendsPastEachFinishLine ()
 	{
 		Ride ();

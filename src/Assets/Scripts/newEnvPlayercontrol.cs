@@ -69,6 +69,9 @@ public class newEnvPlayercontrol: MonoBehaviour
 		stuntOnce = true;
 		reverseforce = true;
 		hitOnce = true;
+		scoreOnce = true;
+		playOnce = true;
+		attackCount = 0;
 		isReversing = false;
 		score = 0;
 		cash = 0;
@@ -136,15 +139,15 @@ public class newEnvPlayercontrol: MonoBehaviour
 			if (PlayerControl.audioSource != null) {
 				if (rigidbody.velocity.magnitude < 60) {
 					raceSound.audio.pitch = 1f;
-					raceSound.audio.volume = Mathf.MoveTowards(audio.volume, 1f, 0.02f);
+					raceSound.audio.volume = Mathf.MoveTowards(raceSound.audio.volume, 1f, 0.02f);
 				}
 				if (rigidbody.velocity.magnitude >= 60) {
 					raceSound.audio.pitch = 1.25f;
-					raceSound.audio.volume = Mathf.MoveTowards(audio.volume, 1f, 0.02f);
+					raceSound.audio.volume = Mathf.MoveTowards(raceSound.audio.volume, 1f, 0.02f);
 				}
 				if (rigidbody.velocity.magnitude >= 120) {
 					raceSound.audio.pitch = 1.5f;
-					raceSound.audio.volume = Mathf.MoveTowards(audio.volume, 1f, 0.02f);
+					raceSound.audio.volume = Mathf.MoveTowards(raceSound.audio.volume, 1f, 0.02f);
 				}
 			}
 		}
@@ -336,11 +339,11 @@ public class newEnvPlayercontrol: MonoBehaviour
 						leftPunchbool = false;
 						leftAttackbool = false;
 					}
-					if (boostRect.Contains (touch.position) && touch.phase == TouchPhase.Ended && touch.phase == TouchPhase.Canceled) {
+					if (boostRect.Contains (new Vector2 (touch.position.x, Screen.height - touch.position.y)) && (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)) {
 						cameraScripton = true;
 						MotorCamera.afterboost = true;
 					}
-					if (BrakeRect.Contains (touch.position) && touch.phase == TouchPhase.Ended && touch.phase == TouchPhase.Canceled) {
+					if (BrakeRect.Contains (new Vector2 (touch.position.x, Screen.height - touch.position.y)) && (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)) {
 						if (GameObject.Find ("Main Camera").GetComponent<MotorCamera> ().distance <= 8f)
 							GameObject.Find ("Main Camera").GetComponent<MotorCamera> ().distance += 1.5e-2f;
 					}
@@ -375,7 +378,7 @@ public class newEnvPlayercontrol: MonoBehaviour
 		if (startGame && !isdead && !crash && !lapCompletebool) {
 			for (var count = 0; count < Input.touchCount; count++) {
 				var touch = Input.GetTouch (count);
-				if (boostRect.Contains (touch.position )) {
+				if (boostRect.Contains (new Vector2 (touch.position.x, Screen.height - touch.position.y))) {
 					if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
 						cameraScripton = true;
 						MotorCamera.afterboost = true;

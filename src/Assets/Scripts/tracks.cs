@@ -19,7 +19,6 @@ public class tracks : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		level=(PlayerPrefs.GetInt("KnockOutLevel"));	
-		level=1;
 		
 		if(level==1)
 		{

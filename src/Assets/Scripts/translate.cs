@@ -80,11 +80,11 @@ public class translate : MonoBehaviour {
 			if(endlessTallguyControl.startGame && endlessTallguyControl.isdead==false && lapclear==false && childplayer.GetComponent<endlessTallguyControl>().boostbool==false
 			   	&& childplayer.GetComponent<endlessTallguyControl>().crash==false && endlessmodeGraphics.gameMode=="Idle"){
 			
-					transform.Translate (Vector3.left *.9f);
+					transform.Translate (Vector3.left *45f*Time.deltaTime);
 					
 			}else if(childplayer.GetComponent<endlessTallguyControl>().boostbool==true)
 			{
-					transform.Translate (Vector3.left *1.8f);
+					transform.Translate (Vector3.left *90f*Time.deltaTime);
 			}
 
 		if(endlessTallguyControl.startGame && lapclear==false)

@@ -140,7 +140,7 @@ public class turn : MonoBehaviour {
 					
 					
 				}else{
-					player.localEulerAngles=new Vector3(player.localEulerAngles.x, player.localEulerAngles.y, Mathf.LerpAngle(transform.localEulerAngles.z,0.006252823f,Time.deltaTime*6));
+					player.localEulerAngles=new Vector3(player.localEulerAngles.x, player.localEulerAngles.y, Mathf.LerpAngle(player.localEulerAngles.z,0.006252823f,Time.deltaTime*6));
 					
 				}
 			}
@@ -227,7 +227,7 @@ public class turn : MonoBehaviour {
 					
 				}else{
 					
-					player.localEulerAngles=new Vector3(player.localEulerAngles.x, player.localEulerAngles.y, Mathf.LerpAngle(transform.localEulerAngles.z,0.006252823f,Time.deltaTime*6));
+					player.localEulerAngles=new Vector3(player.localEulerAngles.x, player.localEulerAngles.y, Mathf.LerpAngle(player.localEulerAngles.z,0.006252823f,Time.deltaTime*6));
 					
 				}
 			}

@@ -53,7 +53,7 @@ public class trackInstantiation : MonoBehaviour
 		}
 
 		for(int i = 0; i< tracks; i++){
-			int nValue = Random.Range(0,3);
+			int nValue = Random.Range(0,4);
 			endPoint = endPoint + other;
 			Instantiate(((GameObject)Track.GetValue(nValue)),new Vector3(position.x,position.y,endPoint),Quaternion.identity);
 		}

@@ -591,7 +591,7 @@ public class styleGui : MonoBehaviour
 								resumePos = new Rect (grpRect.width * 0.63f, grpRect.height * 0.5f, grpRect.width * 0.2f, grpRect.width * 0.2f * 75f / 275f);
 
 						}
-						if (addtextureRect.Contains (pos)) {
+						if (addtextureRect.Contains (pos) && myTouch.phase == TouchPhase.Began) {
 							if(showPauseAd)
 								Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.promo.first");
 							else if(showGameoverAd)

@@ -20,10 +20,10 @@ public class fatguyTranslate : MonoBehaviour {
 		}
 		if(!childplayer.GetComponent<controls>().crashed && start && endlessmodeGraphics.gameMode == "Idle"){
 			if(!childplayer.GetComponent<controls>().playerCrashed){
-				transform.Translate(Vector3.forward*0.9f);
+				transform.Translate(Vector3.forward*45f*Time.deltaTime);
 			}
 		}else if(childplayer.GetComponent<controls>().crashed){
-			transform.Translate(Vector3.forward*0.8f);
+			transform.Translate(Vector3.forward*40f*Time.deltaTime);
 		}
 	}
 		

@@ -23,6 +23,7 @@ public class tallguyboost : MonoBehaviour
 	public static bool booster;
 	tallguyControls script; 
 	float timer;  
+	int boostFinger;
 	
 	// Use this for initialization
 	void Start ()
@@ -191,7 +192,7 @@ public class tallguyboost : MonoBehaviour
 				}
 	}
 	
-	void FixedUpdate ()
+	void LateUpdate ()
 	{		
 if (Application.loadedLevelName.Equals ("heavyBikeEnvoirment")) {
 		if (tallguyControls.startGame == true && tallguyControls.isdead != true && transform.GetComponent<tallguyControls>().crash != true) { 
@@ -215,6 +216,7 @@ if (Application.loadedLevelName.Equals ("heavyBikeEnvoirment")) {
 	
 						if (booststyle.normal.background.name.Equals (boostempty.name) == false) {
 							startboost = true;
+							boostFinger = touch.fingerId;
 							boostRect = new Rect (Screen.width * 0.012f, Screen.height * 0.55f, Screen.width * 0.14f, Screen.width * 0.14f);
 						} else{
 							
@@ -226,7 +228,7 @@ if (Application.loadedLevelName.Equals ("heavyBikeEnvoirment")) {
 							boostRect = new Rect (Screen.width * 0.022f, Screen.height * 0.56f, Screen.width * 0.12f, Screen.width * 0.12f);
 
 						}
-					} else {
+					} else if (startboost && touch.fingerId == boostFinger) {
 	
 						tallguyControls.boostbool = false;
 						script.oneWheel = false;
@@ -238,7 +240,7 @@ if (Application.loadedLevelName.Equals ("heavyBikeEnvoirment")) {
 						boostRect = new Rect (Screen.width * 0.022f, Screen.height * 0.56f, Screen.width * 0.12f, Screen.width * 0.12f);
 
 					}
-				} else {
+				} else if (startboost && touch.fingerId == boostFinger) {
 						
 						tallguyControls.boostbool = false;
 						script.oneWheel = false;
@@ -251,7 +253,7 @@ if (Application.loadedLevelName.Equals ("heavyBikeEnvoirment")) {
 				
 						
 				}
-					if (boostRect.Contains (touch.position)) {
+					if (boostRect.Contains (new Vector2 (touch.position.x, Screen.height - touch.position.y))) {
 						
 						if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
 						

@@ -36,7 +36,7 @@ public class targetMove : MonoBehaviour {
 			if (start == true) {
 				if(playerCrashed == false){
 					if (endlessmodeGraphics.gameMode == "Idle") {
-						transform.Translate (Vector3.forward * 0.9f);
+						transform.Translate (Vector3.forward * 45f * Time.deltaTime);
 					}
 				}
 			}
@@ -45,7 +45,7 @@ public class targetMove : MonoBehaviour {
 			if (start == true) {
 				if(playerCrashed == false){
 					if (endlessmodeGraphics.gameMode == "Idle") {
-						transform.Translate (Vector3.forward * 0.9f);
+						transform.Translate (Vector3.forward * 45f * Time.deltaTime);
 					}
 				}
 			}

@@ -178,7 +178,7 @@ public class PlayerControl : MonoBehaviour
 
         high = PlayerPrefs.GetInt("high");
         cash = PlayerPrefs.GetInt("cash");
-        score =PlayerPrefs. GetInt("cash");
+        score =PlayerPrefs. GetInt("score");
 
         player.animation[idle.name].layer = 0;
         player.animation[race.name].layer = 1;
@@ -285,7 +285,7 @@ public class PlayerControl : MonoBehaviour
 
 				MotorCamera.reverse = true;
 
-				if(player.transform.position.x < 4.642f || player.transform.position.x >= -0.81528f){
+				if(player.transform.position.x < 4.642f && player.transform.position.x >= -0.81528f){
 					if(transform.localScale.x <=-1.5f) {
 						
 						Vector3 temp;
@@ -295,7 +295,7 @@ public class PlayerControl : MonoBehaviour
 					}
 				}
 				
-				if(player.transform.position.x <= 7.107903f || player.transform.position.x >= 4.642f){
+				if(player.transform.position.x <= 7.107903f && player.transform.position.x >= 4.642f){
 					if(transform.localScale.x >=1.5f) {
 						
 						Vector3 temp;
@@ -559,7 +559,7 @@ public class PlayerControl : MonoBehaviour
 						
 					}
 
-					if(boostRect.Contains(touch.position)) {
+					if(boostRect.Contains(new Vector2(touch.position.x,Screen.height - touch.position.y))) {
 						if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
 							
 							cameraScripton = true;
@@ -567,7 +567,7 @@ public class PlayerControl : MonoBehaviour
 
 						}
 									
-					} if (BrakeRect.Contains(touch.position)) {
+					} if (BrakeRect.Contains(new Vector2(touch.position.x,Screen.height - touch.position.y))) {
 						
 						if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
 						
@@ -617,7 +617,7 @@ public class PlayerControl : MonoBehaviour
             for (int i = 0; i < Input.touchCount; i++) {
 				Touch touch = Input.GetTouch (i);
 
-                if (boostRect.Contains (touch.position)) { 
+                if (boostRect.Contains (new Vector2(touch.position.x, Screen.height - touch.position.y))) { 
 
 					if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
 						cameraScripton = true;
@@ -794,7 +794,7 @@ public class PlayerControl : MonoBehaviour
 				} 
 
 				MotorCamera.reverse = true;
-				if(player.transform.position.x < 4.642f || player.transform.position.x >= -0.81528f){
+				if(player.transform.position.x < 4.642f && player.transform.position.x >= -0.81528f){
 					if(transform.localScale.x <=-1.5f) {
 						
 						Vector3 temp;
@@ -804,7 +804,7 @@ public class PlayerControl : MonoBehaviour
 					}
 				}
 				
-				if(player.transform.position.x <= 7.107903f || player.transform.position.x >= 4.642f){
+				if(player.transform.position.x <= 7.107903f && player.transform.position.x >= 4.642f){
 					if(transform.localScale.x >=1.5f) {
 						
 						Vector3 temp;

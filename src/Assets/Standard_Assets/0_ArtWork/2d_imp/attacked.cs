@@ -1,23 +1,28 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 // On a race opponent: the player's kicks and punches that land while alongside; the third crashes it.
 public class attacked : MonoBehaviour {
 
 	public int count;
-	int touching;
+	readonly List<Rigidbody> touching = new List<Rigidbody>();
 
-	// The player's attack colliders (tag attack) are on only while the player attacks;
-	// an attack lands once, however many of this rider's colliders it touches.
+	// The player's attack colliders (tag attack) are on only while the player attacks, each attack
+	// with a rigidbody of its own that is destroyed at its end; an attack lands once, however many
+	// of this rider's colliders it touches. A collider switched off at the attack's end sends no exit.
 	void OnCollisionEnter (Collision col)
 	{
-		if(PlayerAttack(col) && touching++ == 0 && ++count == 3)
+		if(!PlayerAttack(col))
+			return;
+		touching.RemoveAll(body => !body);
+		if(touching.Count == 0 && ++count == 3)
 			Crash();
+		touching.Add(col.rigidbody);
 	}
 
 	void OnCollisionExit (Collision col)
 	{
-		if(PlayerAttack(col))
-			touching--;
+		touching.Remove(col.rigidbody);
 	}
 
 	bool PlayerAttack (Collision col)

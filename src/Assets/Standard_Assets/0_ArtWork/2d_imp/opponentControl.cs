@@ -239,7 +239,7 @@ public class opponentControl : MonoBehaviour {
 		}
 
 		Debug.DrawRay (opponent.position + new Vector3(0.4f,1 ,0),Vector3.right * 5 , Color.red);
-		if(Physics.Raycast (opponent.transform.position + new Vector3(0.4f,1 ,0) , Vector3.right, out hit, 5)) {
+		if(Physics.Raycast (opponent.transform.position + new Vector3(0.4f,1 ,0) , Vector3.right, out hit, 5) && hit.distance > 4) {
 
 			Debug.DrawRay (opponent.position,Vector3.right  , Color.red);
 
@@ -289,7 +289,7 @@ public class opponentControl : MonoBehaviour {
 			} 
 		}
 
-		if(Physics.Raycast (opponent.transform.position + new Vector3(-0.4f,1,0) , Vector3.left , out hit , 5)) {
+		if(Physics.Raycast (opponent.transform.position + new Vector3(-0.4f,1,0) , Vector3.left , out hit , 5) && hit.distance > 4) {
 
 			Debug.DrawRay (opponent.position + new Vector3(-0.4f,1,0) , Vector3.left * 5 , Color.red);
 

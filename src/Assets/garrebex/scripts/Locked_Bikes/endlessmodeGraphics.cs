@@ -848,7 +848,7 @@ public class endlessmodeGraphics : MonoBehaviour
                                 }
                             }
 
-                            if(mission<6)
+                            if(PlayerPrefs.GetInt("Mission")<6)
                             {
                                 if (bikeSelection.bikeCount == 1 || bikeSelection.bikeCount == 3 || bikeSelection.bikeCount == 5 || bikeSelection.bikeCount == 6 || bikeSelection.bikeCount == 7 || bikeSelection.bikeCount == 8)
                                 {
@@ -1014,10 +1014,10 @@ public class endlessmodeGraphics : MonoBehaviour
                 {
                     Time.timeScale = 0f;
                     gameMode = "Pause";
-                    if (levelCompleteAdd)
+                    if (pauseadd)
                     {
                         manager.ShowLeadboltInterstitial();
-                        levelCompleteAdd = false;
+                        pauseadd = false;
                     }
                     manager.ShowBanner();
                     if (PlayerPrefs.GetInt("SoundOff") == 0)
@@ -1051,10 +1051,10 @@ public class endlessmodeGraphics : MonoBehaviour
                 {
                     Time.timeScale = 0f;
                     gameMode = "Pause";
-                    if (levelCompleteAdd)
+                    if (pauseadd)
                     {
                         manager.ShowLeadboltInterstitial();
-                        levelCompleteAdd = false;
+                        pauseadd = false;
                     }
                     manager.ShowBanner();
                     if (PlayerPrefs.GetInt("SoundOff") == 0)

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 
 public class playerCrashMove : MonoBehaviour {
@@ -57,7 +58,7 @@ public class playerCrashMove : MonoBehaviour {
 				}
 				
 				
-				foreach (Transform t in leftBike) {
+				foreach (Transform t in leftBike.Concat(rightBike)) {
 
 						if (t.transform.position.z - player.position.z <= 5) {
 

@@ -72,6 +72,7 @@ public Transform player;
 
 		if(handleArrow.start && !crashed){
 			if(Application.loadedLevelName.Equals("endlessMode") || Application.loadedLevelName.Equals("knockout")){
+				start = endlessmodeControl.startGame;
 				playerCrashed = player.GetComponent<endlessmodeControl>().crash;
 				lapclear = player.GetComponent<endlessmodeControl>().lapcompleted;
 			}

@@ -117,12 +117,13 @@ public class tallguyControls : MonoBehaviour
 		playAnimationOnce = true;
 		scoreOnce = true;
 		playOnce = true;
+		attackCount = 0;
 		isReversing = false;
 		score = 0;
 		cash = 0;
 		high = PlayerPrefs.GetInt("high");
 		cash = PlayerPrefs.GetInt("cash");
-		score = PlayerPrefs.GetInt("cash");
+		score = PlayerPrefs.GetInt("score");
 		speed = 1000f;
 
 		// The coded pixel height and width of the bike controller button and is mapped accordingly
@@ -513,7 +514,7 @@ public class tallguyControls : MonoBehaviour
 					}
 
 					//Boost performance is clicked and set
-					if(boostRect.Contains(touch.position))
+					if(boostRect.Contains(new Vector2(touch.position.x,Screen.height - touch.position.y)))
 					{
 						if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
 						{
@@ -523,7 +524,7 @@ public class tallguyControls : MonoBehaviour
 					
 					}
 
-					if(BrakeRect.Contains(touch.position))
+					if(BrakeRect.Contains(new Vector2(touch.position.x,Screen.height - touch.position.y)))
 					{
 						if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
 						{
@@ -596,7 +597,7 @@ public class tallguyControls : MonoBehaviour
 			{
 				Touch touch = Input.GetTouch(i);
 				//If the boost button is held and released the boost will be set to false
-				if(boostRect.Contains(touch.position))
+				if(boostRect.Contains(new Vector2(touch.position.x,Screen.height - touch.position.y)))
 				{
 					if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
 					{
@@ -613,7 +614,8 @@ public class tallguyControls : MonoBehaviour
 			{
 				
 				isAttacking = true;
-				raycastpunch.gameObject.AddComponent<Rigidbody>();
+				if(!raycastpunch.rigidbody)
+					raycastpunch.gameObject.AddComponent<Rigidbody>();
 				raycastpunch.collider.enabled = true;	
 
 				//If opponent on right, player's bike will be facing right while attacking
@@ -832,7 +834,8 @@ public class tallguyControls : MonoBehaviour
 				if(GUI.Button(rightKickRect,string.Empty,kickstyle) && Application.isEditor && Application.isEditor)
 				{
 					isAttacking = true;
-					raycastkick.gameObject.AddComponent<Rigidbody>();
+					if(!raycastkick.rigidbody)
+						raycastkick.gameObject.AddComponent<Rigidbody>();
 					raycastkick.collider.enabled = true;
 
 					//If opponent on right, player's bike will face left on attacking

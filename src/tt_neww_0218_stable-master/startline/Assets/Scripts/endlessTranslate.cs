@@ -30,7 +30,7 @@ public class endlessTranslate : MonoBehaviour
         }
         if (start && !playerCrashed && !lapclear && !childplayer.GetComponent<Opponentendless>().crashed && endlessmodeGraphics.gameMode == "Idle" && !childplayer.animation.IsPlaying("death"))
         {
-            transform.Translate(Vector3.left * 0.9f);
+            transform.Translate(Vector3.left * 45f * Time.deltaTime);
         }
     }
 }
