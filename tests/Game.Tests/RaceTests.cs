@@ -28,12 +28,15 @@ public class RaceTests
 	{
 		Race (1);
 		Assert.True (tallguyControls.startGame);
-		Assert.Equal (0, tallguyControls.score);
+		Assert.Equal (300, tallguyControls.score);
 		Engine.Frames (100);
 		Assert.True (Player.rigidbody.velocity.z > 50);
 		Assert.Contains (Engine.ScreenRecord (), r => r.kind == "label" && r.text == (int)tallguyControls.distance + " m");
 		Assert.Equal (1 + GameObject.FindGameObjectsWithTag ("Opponent").Count (o => o.transform.position.z > Player.transform.position.z), Player.GetComponent<Common> ().position);
 		Assert.Equal (5, Engine.Objects ().Count (g => g.name == "position" && g.activeInHierarchy));
+		Play.Press ("pauseStyle");
+		Play.Press ("menuStyle");
+		Assert.Equal ("300", Play.Pref ("cash"));
 		Play.NoExceptions ();
 	}
 
@@ -162,6 +165,7 @@ public class HarleyRaceTests
 	{
 		Play.Start ("splash");
 		PlayerPrefs.SetInt ("KnockOutLevel", level);
+		PlayerPrefs.SetInt ("cash", 400);
 		Engine.Load ("sceneNewEnv");
 		Engine.Frames (3);
 		Play.Press ("arrow");
@@ -171,6 +175,7 @@ public class HarleyRaceTests
 	public void TheHarleyRacesTheOpponentsTheLevelLeavesAndClearsAheadOfLast ()
 	{
 		Race (3);
+		Assert.Equal (400, PlayerControl.score);
 		Assert.Equal (5310.54f, GameObject.Find ("lapComplete").transform.position.z, 2);
 		Assert.Equal (3, GameObject.FindGameObjectsWithTag ("Opponent").Length);
 		Assert.Equal (4, GameObject.Find ("graphics").GetComponent<styleGui> ().totalOpp);
@@ -188,6 +193,12 @@ public class HarleyRaceTests
 		Engine.Frames (3);
 		Assert.Equal ("4", Play.Pref ("KnockOutLevel"));
 		Assert.Equal (2, GameObject.FindGameObjectsWithTag ("Opponent").Length);
+		string cash = Play.Pref ("cash");
+		Assert.Equal (cash, PlayerControl.score.ToString ());
+		Play.Press ("arrow");
+		Play.Press ("pauseStyle");
+		Play.Press ("menuStyle");
+		Assert.Equal (cash, Play.Pref ("cash"));
 		Play.NoExceptions ();
 	}
 

@@ -178,7 +178,7 @@ public class PlayerControl : MonoBehaviour
 
         high = PlayerPrefs.GetInt("high");
         cash = PlayerPrefs.GetInt("cash");
-        score =PlayerPrefs. GetInt("score");
+        score =PlayerPrefs. GetInt("cash");
 
         player.animation[idle.name].layer = 0;
         player.animation[race.name].layer = 1;

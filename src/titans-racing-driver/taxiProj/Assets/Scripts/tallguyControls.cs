@@ -123,7 +123,7 @@ public class tallguyControls : MonoBehaviour
 		cash = 0;
 		high = PlayerPrefs.GetInt("high");
 		cash = PlayerPrefs.GetInt("cash");
-		score = PlayerPrefs.GetInt("score");
+		score = PlayerPrefs.GetInt("cash");
 		speed = 1000f;
 
 		// The coded pixel height and width of the bike controller button and is mapped accordingly
