@@ -38,7 +38,7 @@ public class MotorCamera : MonoBehaviour {
 	void LateUpdate (){
 		if(followPlayer){
 
-		PlayerControl playerController = ((Transform)target).GetComponent<PlayerControl>();
+		PlayerControl playerController = target.GetComponent<PlayerControl>();
 		if(!endlessmodeGraphics.isClear){
 			if(reverse)
 				backAngle = 0;

@@ -729,7 +729,7 @@ public class PlayerControl : MonoBehaviour
 		soundOnce = true;
 
 		raycastpunch.collider.enabled = false;
-		Destroy((Rigidbody)raycastpunch.rigidbody);
+		Destroy(raycastpunch.rigidbody);
 		isAttacking = false;
 
 		leftPunchOnce = true;
@@ -747,7 +747,7 @@ public class PlayerControl : MonoBehaviour
 		soundOnce = true;
 		
 		raycastkick.collider.enabled = false;
-		Destroy((Rigidbody)raycastkick.rigidbody);
+		Destroy(raycastkick.rigidbody);
 		isAttacking = false;
 		
 		leftAttackOnce = true;

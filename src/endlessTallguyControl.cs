@@ -114,7 +114,7 @@ public class endlessTallguyControl : MonoBehaviour
 		score = 0;
 		newscore = 0;
 		speed = 1000f;
-		BrakeRect = new Rect(Screen.width *0.34f,10, Screen.width *0.35f, (float)Screen.height);
+		BrakeRect = new Rect(Screen.width *0.34f,10, Screen.width *0.35f, Screen.height);
 		stuntBtnRect = new Rect(Screen.width *0f,Screen.height *0.5f, Screen.width *0.12f, Screen.width *0.12f);
 		stuntRect = new Rect(Screen.width *0f,Screen.height *0.5f, Screen.width *0.12f, Screen.width *0.12f);
 		fireRect = new Rect(Screen.width *0.87f,Screen.height *0.5f, Screen.width *0.12f, Screen.width *0.12f);

@@ -828,7 +828,7 @@ if(camOn){
 			{
 				
 			 Vector2 FingerDownPos = touch1.position;
-             FingerDownPos.y = (float)Screen.height - FingerDownPos.y;
+             FingerDownPos.y = Screen.height - FingerDownPos.y;
 				
 				
 				if(fireRect.Contains(FingerDownPos))

@@ -195,9 +195,7 @@ public class graphicsStyle : MonoBehaviour {
 						}
 						
 						GUI.Label(new Rect(Screen.width*0.48f,Screen.height*0.047f,dpGrp.width*0.13f,dpGrp.width*0.13f),(int)velocity+string.Empty,labels);
-						int dMe=(int)tallguyControls.distance;
-						string dMeString = dMe+" m";
-						GUI.Label(new Rect(Screen.width*0.59f,Screen.height*0.048f,dpGrp.width*0.1f,dpGrp.width*0.1f),dMeString,labels);
+						GUI.Label(new Rect(Screen.width*0.59f,Screen.height*0.048f,dpGrp.width*0.1f,dpGrp.width*0.1f),(int)tallguyControls.distance+" m",labels);
 						
 					}
 					string drivenbtn=tallguyControls.score.ToString();

@@ -201,20 +201,18 @@ public class styleGui : MonoBehaviour
 						
 					}
 					
-					float num1=0;
+					float velocity=0;
 					if(Application.loadedLevelName.Equals("heavyBike"))
 					{
-						 num1 = ((GameObject)GameObject.Find ("Player")).transform.rigidbody.velocity.magnitude * 1.5f;
+						 velocity = GameObject.Find ("Player").transform.rigidbody.velocity.magnitude * 1.5f;
 						
 					}else if(Application.loadedLevelName.Contains("scene"))
 					{
-						 num1 = ((GameObject)GameObject.Find("Fatguy-on-harley_animated-FBX 1")).transform.rigidbody.velocity.magnitude * 1.5f;
+						 velocity = GameObject.Find("Fatguy-on-harley_animated-FBX 1").transform.rigidbody.velocity.magnitude * 1.5f;
 					}
-					GUI.Label(new Rect(Screen.width*0.48f,Screen.height* 0.047f,dpGrp.width*0.13f,dpGrp.width*0.13f),(int)num1 + "",labels);
+					GUI.Label(new Rect(Screen.width*0.48f,Screen.height* 0.047f,dpGrp.width*0.13f,dpGrp.width*0.13f),(int)velocity + "",labels);
 						
-					int num2 = (int)PlayerControl.distance;
-					string s2 = num2 + " m";
-					GUI.Label (new Rect (Screen.width * 0.59f, Screen.height * 0.048f, dpGrp.width * 0.1f,dpGrp.width*0.1f), s2, labels);
+					GUI.Label (new Rect (Screen.width * 0.59f, Screen.height * 0.048f, dpGrp.width * 0.1f,dpGrp.width*0.1f), (int)PlayerControl.distance + " m", labels);
 					
 				}
 				
