@@ -3,7 +3,7 @@ using System.Collections;
 
 public class newEnvPlayercontrol: MonoBehaviour  
 {
-	private WheelSkidmarks jsScript;
+	private WheelSkidmarks skidmarks;
 	public GameObject smoke;
 	public Transform smokePosition;
 	public static AudioSource audioSource;
@@ -152,8 +152,8 @@ public class newEnvPlayercontrol: MonoBehaviour
 			}
 		}
 		if (lapCompletebool && startGame) {
-			jsScript = rearWheel1.GetComponent<WheelSkidmarks>();
-			jsScript.enabled = true;
+			skidmarks = rearWheel1.GetComponent<WheelSkidmarks>();
+			skidmarks.enabled = true;
 		}
 		if (distance <= 0 && !lapcompleted && startGame) {
 			distance = 0;

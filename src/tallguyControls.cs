@@ -7,7 +7,7 @@ using System.Collections;
 public class tallguyControls : MonoBehaviour 
 {
 	// Public objects used for the player's bikes controller
-	private WheelSkidmarks jsScript;
+	private WheelSkidmarks skidmarks;
 	public GameObject smoke;
 	public Transform smokePosition;
 	public static AudioSource audioSource;
@@ -296,8 +296,8 @@ public class tallguyControls : MonoBehaviour
 		//Script to perform the lapcompletion
 		if(lapCompletebool && startGame)
 		{
-			jsScript = rearWheel1.GetComponent<WheelSkidmarks>();
-			jsScript.enabled = true;
+			skidmarks = rearWheel1.GetComponent<WheelSkidmarks>();
+			skidmarks.enabled = true;
 		}
 
 		//Perform the flyover
